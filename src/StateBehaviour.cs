@@ -13,7 +13,7 @@ public class StateBehaviour : MonoBehaviour
 		public StateFunc m_InitFunc;
 		public StateFunc m_ExecFunc;
 		public StateFunc m_ExitFunc;
-		public StateFuncs(int state_no, StateFunc init_func, StateFunc exec_func, StateFunc exit_func) {
+		public StateFuncs(int state_no, StateFunc init_func, StateFunc exec_func, StateFunc exit_func = null) {
 			m_StateNo = state_no;
 			m_InitFunc = init_func;
 			m_ExecFunc = exec_func;

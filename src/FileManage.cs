@@ -1,0 +1,305 @@
+using UnityEngine;
+using System;
+using System.IO;
+
+//************************************************************
+//! @brief	ファイル管理
+//! Two halves, both under Application.persistentDataPath:
+//! - the save file: one sequential binary file, opened, read or written value by value in a
+//!   fixed order (ints as 4 bytes little endian, strings length-prefixed UTF-8), then closed;
+//! - the photos: PNG files named by the caller in the document directory, each with its
+//!   thumbnail under the same name in the thumbnail folder beside it.
+//************************************************************
+public class FileManage
+{
+	//! @brief	サムネイルのフォルダ名
+	private static string			g_ThumbDirName = "Thumbnail";
+
+	//! @brief	読み込み中のファイル
+	private static BinaryReader		m_Reader = null;
+	//! @brief	書き込み中のファイル
+	private static BinaryWriter		m_Writer = null;
+	//! @brief	書き込み中のファイルのパス（閉じる時に一時ファイルと置き換える）
+	private static string			m_WritePath = null;
+
+	//------------------------------------------------------------
+	// Save file
+	//------------------------------------------------------------
+
+	//! @brief	ファイルのパス
+	private static string GetFilePath(string file_name)
+	{
+		return Path.Combine(Application.persistentDataPath, file_name);
+	}
+
+	//! @brief	ファイルの存在チェック
+	public static bool CheckExistFile(string file_name)
+	{
+		return File.Exists(GetFilePath(file_name));
+	}
+
+	//! @brief	読み込み開始
+	public static bool OpenFileLoad(string file_name)
+	{
+		CloseFileLoad();
+
+		string path = GetFilePath(file_name);
+		if (!File.Exists(path))
+		{
+			return false;
+		}
+
+		try
+		{
+			m_Reader = new BinaryReader(new MemoryStream(File.ReadAllBytes(path)));
+		}
+		catch (Exception e)
+		{
+			WDebug.LogError("FileManage : " + e.Message);
+			m_Reader = null;
+			return false;
+		}
+
+		return true;
+	}
+
+	//! @brief	int 読み込み（ファイルの終わりを越えたら 0）
+	public static int FileLoadInt()
+	{
+		if (null == m_Reader)
+		{
+			return 0;
+		}
+
+		try
+		{
+			return m_Reader.ReadInt32();
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	//! @brief	文字列読み込み（ファイルの終わりを越えたら空文字）
+	public static string FileLoadString()
+	{
+		if (null == m_Reader)
+		{
+			return string.Empty;
+		}
+
+		try
+		{
+			return m_Reader.ReadString();
+		}
+		catch (Exception)
+		{
+			return string.Empty;
+		}
+	}
+
+	//! @brief	読み込み終了
+	public static void CloseFileLoad()
+	{
+		if (null != m_Reader)
+		{
+			m_Reader.Close();
+			m_Reader = null;
+		}
+	}
+
+	//! @brief	書き込み開始
+	public static bool OpenFileSave(string file_name)
+	{
+		CloseFileSave();
+
+		// The values go to memory first; CloseFileSave writes them out at once, so a broken
+		// write never leaves half a save file.
+		m_WritePath = GetFilePath(file_name);
+		m_Writer = new BinaryWriter(new MemoryStream());
+		return true;
+	}
+
+	//! @brief	int 書き込み
+	public static void FileSaveInt(int value)
+	{
+		if (null != m_Writer)
+		{
+			m_Writer.Write(value);
+		}
+	}
+
+	//! @brief	文字列書き込み（null は空文字）
+	public static void FileSaveString(string value)
+	{
+		if (null != m_Writer)
+		{
+			m_Writer.Write(value ?? string.Empty);
+		}
+	}
+
+	//! @brief	書き込み終了
+	public static void CloseFileSave()
+	{
+		if (null == m_Writer)
+		{
+			return;
+		}
+
+		m_Writer.Flush();
+		byte[] bytes = ((MemoryStream)m_Writer.BaseStream).ToArray();
+		m_Writer.Close();
+		m_Writer = null;
+
+		string path = m_WritePath;
+		m_WritePath = null;
+		try
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			string tmp_path = path + ".tmp";
+			File.WriteAllBytes(tmp_path, bytes);
+			File.Move(tmp_path, path, true);
+		}
+		catch (Exception e)
+		{
+			WDebug.LogError("FileManage : " + e.Message);
+		}
+	}
+
+	//------------------------------------------------------------
+	// Photo
+	//------------------------------------------------------------
+
+	//! @brief	写真のフォルダ（区切り文字で終わる）
+	public static string GetDocumentDirectory()
+	{
+		string dir = Application.persistentDataPath;
+		if (!dir.EndsWith(Path.DirectorySeparatorChar.ToString()) && !dir.EndsWith("/"))
+		{
+			dir += Path.DirectorySeparatorChar;
+		}
+		return dir;
+	}
+
+	//! @brief	写真のパス（サムネイルは同じ名前でサムネイルのフォルダに置く）
+	private static string GetPhotoPath(string file_name, bool is_thumb)
+	{
+		if (is_thumb)
+		{
+			return GetDocumentDirectory() + g_ThumbDirName + Path.DirectorySeparatorChar + file_name;
+		}
+		return GetDocumentDirectory() + file_name;
+	}
+
+	//! @brief	フォルダの存在チェック
+	public static bool CheckExistDirectory(string dir_path)
+	{
+		return !string.IsNullOrEmpty(dir_path) && Directory.Exists(dir_path);
+	}
+
+	//! @brief	写真の保存（PNG）
+	public static bool SavePhoto(Texture2D tex, string file_name, bool is_thumb)
+	{
+		return SavePhotoPath(tex, GetPhotoPath(file_name, is_thumb), is_thumb);
+	}
+
+	//! @brief	PNG にしたデータをそのまま保存
+	public static bool SavePhotoFast(byte[] png_bytes, string file_name, bool is_thumb)
+	{
+		return WriteBytes(GetPhotoPath(file_name, is_thumb), png_bytes);
+	}
+
+	//! @brief	パスを指定して写真の保存（PNG）
+	//! The path is taken as given, so is_thumb changes nothing here.
+	public static bool SavePhotoPath(Texture2D tex, string file_path, bool is_thumb)
+	{
+		if (null == tex)
+		{
+			return false;
+		}
+
+		return WriteBytes(file_path, tex.EncodeToPNG());
+	}
+
+	//! @brief	写真の読み込み（読めない時は null）
+	public static Texture2D LoadPhoto(string file_name, bool is_thumb)
+	{
+		Texture2D tex = new Texture2D(2, 2, TextureFormat.RGB24, false);
+		if (LoadPhoto(tex, file_name, is_thumb))
+		{
+			return tex;
+		}
+		return null;
+	}
+
+	//! @brief	写真をテクスチャに読み込む（大きさはファイルに合わせる）
+	public static bool LoadPhoto(Texture2D tex, string file_name, bool is_thumb)
+	{
+		if (null == tex || string.IsNullOrEmpty(file_name))
+		{
+			return false;
+		}
+
+		string path = GetPhotoPath(file_name, is_thumb);
+		if (!File.Exists(path))
+		{
+			return false;
+		}
+
+		try
+		{
+			return tex.LoadImage(File.ReadAllBytes(path));
+		}
+		catch (Exception e)
+		{
+			WDebug.LogError("FileManage : " + e.Message);
+			return false;
+		}
+	}
+
+	//! @brief	写真の削除（もう無いファイルも削除できたとする）
+	public static bool DeletePhoto(string file_name, bool is_thumb)
+	{
+		if (string.IsNullOrEmpty(file_name))
+		{
+			return false;
+		}
+
+		try
+		{
+			File.Delete(GetPhotoPath(file_name, is_thumb));
+		}
+		catch (Exception e)
+		{
+			WDebug.LogError("FileManage : " + e.Message);
+			return false;
+		}
+		return true;
+	}
+
+	//! @brief	ファイル書き込み（フォルダが無ければ作る）
+	private static bool WriteBytes(string file_path, byte[] bytes)
+	{
+		if (string.IsNullOrEmpty(file_path) || null == bytes)
+		{
+			return false;
+		}
+
+		try
+		{
+			string dir = Path.GetDirectoryName(file_path);
+			if (!string.IsNullOrEmpty(dir))
+			{
+				Directory.CreateDirectory(dir);
+			}
+			File.WriteAllBytes(file_path, bytes);
+		}
+		catch (Exception e)
+		{
+			WDebug.LogError("FileManage : " + e.Message);
+			return false;
+		}
+		return true;
+	}
+}

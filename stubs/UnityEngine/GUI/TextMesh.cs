@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine's TextMesh, TextAnchor and TextAlignment (UnityEngine): plain replacements written from the
+// game's calls; the text mesh keeps its text and layout for the host to print.
+namespace UnityEngine
+{
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+	public enum TextAlignment { Left, Center, Right }
+
+	public class TextMesh : Component
+	{
+		public string text;
+		public TextAlignment alignment = TextAlignment.Left;
+		public TextAnchor anchor = TextAnchor.UpperLeft;
+		public Color color = Color.white;
+	}
+}
