@@ -36,8 +36,12 @@ namespace Host
 			if (m_Options.AdHosts) {
 				AdServer.Map();
 			}
-			TapjoyPlugin.Points = m_Options.RewardPoints;
-			AdServer.SetPoints(SystemInfo.deviceUniqueIdentifier, m_Options.RewardPoints);
+			if (m_Options.Lang == "ja") {
+				AdServer.SetPoints(SystemInfo.deviceUniqueIdentifier, m_Options.RewardPoints);
+			}
+			else {
+				TapjoyPlugin.Points = m_Options.RewardPoints;
+			}
 			string data = Path.GetFullPath(m_Options.DataDir);
 			Directory.CreateDirectory(data);
 			Application.persistentDataPath = data;
@@ -88,7 +92,7 @@ namespace Host
 			case "tapat":	TapAt(new Vector2(F(w[1]), F(w[2]))); break;
 			case "drag":	Drag(new Vector2(F(w[1]), F(w[2])), new Vector2(F(w[3]), F(w[4])), F(w[5])); break;
 			case "pinch":	Pinch(F(w[1])); break;
-			case "dialog":	AndroidMesWindow.Answer(int.Parse(w[1])); Step(1); break;
+			case "dialog":	Dialog(int.Parse(w[1])); break;
 			case "gui":		GUI.PressLabel(rest); Step(1); break;
 			case "screen":	m_Out.Write(ScreenText.Print()); break;
 			case "quit":	return false;
@@ -100,6 +104,16 @@ namespace Host
 		static float F(string s)
 		{
 			return float.Parse(s, CultureInfo.InvariantCulture);
+		}
+
+		//! @brief	Answers the open dialog; with none open, closes an open offer wall.
+		public void Dialog(int button)
+		{
+			if (!AndroidMesWindow.Answer(button)) {
+				TapjoyPlugin.CloseOffers();
+				AppDriver.Android.OfferWall.Close();
+			}
+			Step(1);
 		}
 
 		//! @brief	Press and release on the screen point of the active object of that name.

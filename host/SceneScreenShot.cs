@@ -4,10 +4,20 @@ namespace Host
 {
 	public static partial class Scenes
 	{
-		//! @brief	The ScreenShot scene.
+		//! @brief	The ScreenShot scene, the developer's capture tool: the ScreenShot component (IMGUI menu) with the
+		//!			ship (its hull "ship1" hidden for the shot) and the ship's wake prefabs.
+		//!			Started as the first scene (--scene ScreenShot), without the persistent object: no banner over the shot.
 		static void ScreenShot()
 		{
+			Common();
 			Build.MainCamera();
+			global::ScreenShot shot = Build.Obj("ScreenShot").AddComponent<global::ScreenShot>();
+			shot.Prefab_Ship = Build.Prefab(() => {
+				GameObject ship = Build.Obj("Ship");
+				Build.Obj("ship1", ship);
+				return ship;
+			});
+			shot.Prefab_ShipEffect = Build.Prefab(() => Build.Obj("ShipEffect"));
 		}
 	}
 }

@@ -8,7 +8,18 @@ namespace Host
 		static void Title()
 		{
 			Persistent();
-			Build.MainCamera();
+			Common();
+			Camera cam = Build.MainCamera();
+			cam.transform.position = new Vector3(0f, 3f, -20f);
+			cam.gameObject.AddComponent<CameraAdjuster>();
+			Build.GUICamera();
+			Build.Obj("Sky", null, 0f, 0f, 0f).AddComponent<sky_rotate>();
+
+			SeqTitle seq = Build.Obj("SeqTitle").AddComponent<SeqTitle>();
+			seq.Prefab_TitleUI = TitleUI();
+			seq.Prefab_FirstDemo = FirstDemoPrefab();
+			seq.Prefab_TitleDemo = TitleDemoPrefab();
+			seq.Prefab_ParentalGate = MenuParentalGate();
 		}
 
 		//! @brief	The object that lives for the whole run, made once.
@@ -25,6 +36,99 @@ namespace Host
 			obj.AddComponent<MelletiaReward>();
 			obj.AddComponent<MelletiaIcon>();
 			obj.AddComponent<FrameRate>();
+		}
+
+		//! @brief	The title menu: three roots that slide (logo up, menu and corner buttons down), Btn_01..06 in eBtn order
+		//!			(Watching, IllustBook, Album, More, Setting, Reward), the More badge, the gate's UI.
+		static GameObject TitleUI()
+		{
+			return Build.Prefab(() => {
+				GameObject root = Build.UIRoot("TitleUI");
+				GameObject top = Build.Obj("MoveRoot0", root);
+				Build.Sprite(top, "Logo", 0f, 0.45f).GetComponent<Easy2DSprite>().SetTexture("Title_Logo");
+				GameObject menu = Build.Obj("MoveRoot1", root);
+				Build.Button(menu, "Btn_01", -1.2f, -0.45f);
+				Build.Button(menu, "Btn_02", -0.4f, -0.45f);
+				Build.Button(menu, "Btn_03", 0.4f, -0.45f);
+				Build.Button(menu, "Btn_04", 1.2f, -0.45f);
+				Build.Sprite(menu, "GetPts", 1.35f, -0.3f).GetComponent<Easy2DSprite>().SetTexture("GetPts");
+				GameObject corner = Build.Obj("MoveRoot2", root);
+				Build.Button(corner, "Btn_05", -1.5f, -0.85f);
+				Build.Button(corner, "Btn_06", 1.5f, -0.85f);
+				Build.Obj("ParentalGate", root);
+				return root;
+			});
+		}
+
+		//! @brief	A demo's camera path: the animated root with the camera node (its x scale is the field of view),
+		//!			turned away from the whale as the demo nodes are.
+		static GameObject TitleDemoRoot(string name, float length, Vector3 camPos)
+		{
+			GameObject root = Build.Obj(name);
+			Animation anim = root.AddComponent<Animation>();
+			anim.clip = new AnimationClip { name = name, length = length };
+			anim.AddClip(anim.clip, name);
+			anim.playAutomatically = false;
+			GameObject cam = Build.Obj("DemoCam", root, camPos.x, camPos.y, camPos.z);
+			cam.transform.LookAt(cam.transform.position + (cam.transform.position - new Vector3(0f, 1f, 0f)));
+			cam.transform.localScale = new Vector3(45f, 45f, 45f);
+			return root;
+		}
+
+		//! @brief	The intro demo: the humpback breach (camera path and the whale's "demo" motion, 8 s).
+		static GameObject FirstDemoPrefab()
+		{
+			GameObject demo = Build.Prefab(() => TitleDemoRoot("Demo_First", 8f, new Vector3(0f, 2f, -25f)));
+			return Build.Prefab(() => {
+				GameObject root = Build.Obj("FirstDemo");
+				FirstDemo first = root.AddComponent<FirstDemo>();
+				first.Prefab_Demo = demo;
+				first.Prefab_Motion = new AnimationClip { name = "Humpback_demo", length = 8f };
+				return root;
+			});
+		}
+
+		//! @brief	The attract demo: one camera path for each DemoDB layout, with the two whale anchors (scale 1: whales start at once).
+		static GameObject TitleDemoPrefab()
+		{
+			int count = 5;
+			GameObject[] demos = new GameObject[count];
+			float[] speeds = new float[count];
+			for (int i = 0; i < count; i++) {
+				int n = i + 1;
+				demos[i] = Build.Prefab(() => {
+					GameObject root = TitleDemoRoot(string.Format("Demo_Camera{0:00}", n), 10f, new Vector3(-10f + 5f * n, 2f, -30f));
+					Build.Obj("Wposi1", root, -4f, 0f, 0f);
+					Build.Obj("Wposi2", root, 4f, 0f, 5f);
+					return root;
+				});
+				speeds[i] = 1f;
+			}
+			return Build.Prefab(() => {
+				GameObject root = Build.Obj("TitleDemo");
+				TitleDemo demo = root.AddComponent<TitleDemo>();
+				demo.Prefab_DemoAnime = demos;
+				demo.Speed_DemoAnime = speeds;
+				return root;
+			});
+		}
+
+		//! @brief	The parental gate (its sequence holds it; nothing instantiates it).
+		static GameObject MenuParentalGate()
+		{
+			return Build.Prefab(() => {
+				GameObject root = Build.UIRoot("ParentalGate");
+				root.AddComponent<ParentalGate>().m_GUIStyle = new GUIStyle();
+				return root;
+			});
+		}
+
+		//! @brief	A text the game sets through Utility.SetText: an object with its system-font text child.
+		static GameObject MenuText(GameObject parent, string name, float x, float y)
+		{
+			GameObject obj = Build.Obj(name, parent, x, y);
+			Build.Text(obj, "SysFontText");
+			return obj;
 		}
 	}
 }

@@ -7,11 +7,14 @@ namespace Host
 	//! @brief	What the `screen` command prints, and finding what `tap` presses.
 	public static class ScreenText
 	{
-		//! @brief	The active object of that name (the first found).
+		//! @brief	The active object of that name (the first found); "Parent/Name" picks the one under that parent.
 		public static GameObject FindActive(string name)
 		{
+			string[] path = name.Split('/');
+			string parent = path.Length > 1 ? path[path.Length - 2] : null;
 			foreach (GameObject obj in UnityEngine.Object.FindObjectsOfType<GameObject>()) {
-				if (obj.name == name && obj.activeInHierarchy) {
+				if (obj.name == path[path.Length - 1] && obj.activeInHierarchy
+					&& (parent == null || (obj.transform.parent != null && obj.transform.parent.name == parent))) {
 					return obj;
 				}
 			}
@@ -54,7 +57,8 @@ namespace Host
 				string what = Describe(obj);
 				if (what != null) {
 					Vector2 p = ScreenPoint(obj);
-					sb.AppendLine(string.Format("  {0} ({1:0},{2:0}) {3}", obj.name, p.x, p.y, what));
+					string name = obj.name == "SysFontText" && obj.transform.parent != null ? obj.transform.parent.name : obj.name;
+					sb.AppendLine(string.Format("  {0} ({1:0},{2:0}) {3}", name, p.x, p.y, what));
 				}
 			}
 			foreach (GUIItem item in GUI.Items) {
@@ -82,7 +86,7 @@ namespace Host
 			}
 			Easy2DButton button = obj.GetComponent<Easy2DButton>();
 			if (button != null) {
-				return "button";
+				return "button " + button.m_SpriteName;
 			}
 			Easy2DSprite sprite = obj.GetComponent<Easy2DSprite>();
 			if (sprite != null) {

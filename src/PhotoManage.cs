@@ -267,7 +267,7 @@ public class PhotoManage : StateBehaviour
 				{
 					for(int y=0;y<tmp_photo.height;y++)
 					{
-						if((logo_x<=x)&&(y<logo_y))
+						if((logo_x<=x)&&(y<logo_height))
 						{
 							float rate_width	= (float)(x-logo_x)/(float)logo_width;
 							float rate_height	= (float)y/(float)logo_height;

@@ -241,8 +241,7 @@ public class WhalePlayer
 		dist = dist.normalized * m_Boids_Territory;
 		var p2 = new Vector2( dist.y, dist.x );
 		dist = p2 - m_Boids_Position;
-		// Atan2 returns radians here while other code reads m_Boids_RotationY as degrees.
-		m_Boids_RotationY = Mathf.Atan2( dist.x, dist.y );
+		m_Boids_RotationY = Mathf.Atan2( dist.x, dist.y ) * Mathf.Rad2Deg;
 	}
 
 	//======================================================

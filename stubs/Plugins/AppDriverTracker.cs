@@ -22,7 +22,7 @@ namespace AppDriver.Android
 		public static bool IsOpen { get; private set; }
 		public static string Identifier { get; private set; }
 
-		internal static void Open(int mediaId, string identifier) { IsOpen = true; Identifier = identifier; }
+		internal static void Open(int mediaId, string identifier) { IsOpen = true; Identifier = identifier; Debug.Log("AppDriver: offer wall open for " + identifier); }
 		//! @brief	host: the user closes the offer wall
 		public static void Close() { IsOpen = false; }
 

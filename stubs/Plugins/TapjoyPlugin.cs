@@ -51,6 +51,7 @@ public class TapjoyPlugin : MonoBehaviour
 	public static void ShowOffers()
 	{
 		IsOfferWallOpen = true;
+		Debug.Log("Tapjoy: offer wall open");
 		Post(() => { if (null != viewOpened) viewOpened(TapjoyViewType.OFFERWALL); });
 	}
 
