@@ -43,7 +43,7 @@ namespace Host
 				TapjoyPlugin.Points = m_Options.RewardPoints;
 			}
 			string data = Path.GetFullPath(m_Options.DataDir);
-			Directory.CreateDirectory(data);
+			Directory.CreateDirectory(Path.Combine(data, "sdcard", "DCIM", "Camera"));
 			Application.persistentDataPath = data;
 			Application.temporaryCachePath = Path.Combine(data, "sdcard", "Android", "data", "whale", "cache");
 			Application.systemLanguage = m_Options.Lang == "ja" ? SystemLanguage.Japanese : SystemLanguage.English;
@@ -93,7 +93,7 @@ namespace Host
 			case "drag":	Drag(new Vector2(F(w[1]), F(w[2])), new Vector2(F(w[3]), F(w[4])), F(w[5])); break;
 			case "pinch":	Pinch(F(w[1])); break;
 			case "dialog":	Dialog(int.Parse(w[1])); break;
-			case "gui":		GUI.PressLabel(rest); Step(1); break;
+			case "gui":		PressGUI(rest); break;
 			case "screen":	m_Out.Write(ScreenText.Print()); break;
 			case "quit":	return false;
 			default:		m_Out.WriteLine("unknown command: " + w[0]); break;
@@ -104,6 +104,20 @@ namespace Host
 		static float F(string s)
 		{
 			return float.Parse(s, CultureInfo.InvariantCulture);
+		}
+
+		//! @brief	Presses an IMGUI button by its label; "LABEL #N" presses the N-th of that label.
+		public void PressGUI(string label)
+		{
+			int hash = label.LastIndexOf(" #");
+			int n;
+			if (hash > 0 && int.TryParse(label.Substring(hash + 2), out n)) {
+				GUI.PressLabel(label.Substring(0, hash), n - 1);
+			}
+			else {
+				GUI.PressLabel(label);
+			}
+			Step(1);
 		}
 
 		//! @brief	Answers the open dialog; with none open, closes an open offer wall.
