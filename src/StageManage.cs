@@ -31,11 +31,6 @@ public class StageManage : MonoBehaviour
 		s_Instance.load(stage_id);
 	}
 
-
-
-
-
-
 	//! @brief	初期化
 	void Awake()
 	{
