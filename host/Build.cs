@@ -61,19 +61,11 @@ namespace Host
 			return obj;
 		}
 
-		//! @brief	A system-font text.
+		//! @brief	A text the game sets through Utility.SetText: the named object with its system-font text child "SysFontText".
 		public static GameObject Text(GameObject parent, string name, float x = 0f, float y = 0f)
 		{
 			GameObject obj = Obj(name, parent, x, y);
-			obj.AddComponent<SysFontText>();
-			return obj;
-		}
-
-		//! @brief	A 3D text.
-		public static GameObject TextMesh(GameObject parent, string name, float x = 0f, float y = 0f)
-		{
-			GameObject obj = Obj(name, parent, x, y);
-			obj.AddComponent<TextMesh>();
+			Obj("SysFontText", obj).AddComponent<SysFontText>();
 			return obj;
 		}
 

@@ -16,6 +16,16 @@ namespace Host
 			Build.Obj("WorldLog").AddComponent<WorldLog>();
 		}
 
+		//! @brief	A yes/no confirm box of a UI: its text, Btn_Yes and Btn_No; z puts it over the rest of the UI.
+		static GameObject Confirm(GameObject root, float z = 0f)
+		{
+			GameObject confirm = Build.Obj("Confirm", root, 0f, 0f, z);
+			Build.Text(confirm, "Text", 0f, 0.3f);
+			Build.Button(confirm, "Btn_Yes", -0.5f, -0.3f);
+			Build.Button(confirm, "Btn_No", 0.5f, -0.3f);
+			return confirm;
+		}
+
 		//! @brief	The effect prefabs in eWhaleEffect order, each root carrying the effect its name implies, with water-like settings
 		//!			(the effect classes' own defaults leave their curves empty, which draws every particle at size 0):
 		//!			splashes burst and fall within 1.5-2.5 s (the surface spray Spayhop loops until killed); blow and idle ripples loop until killed; dripping fades in 1.5-2.5 s.

@@ -131,15 +131,14 @@ namespace Host
 		}
 
 		//! @brief	Press and release on the screen point of the active object of that name.
-		public bool Tap(string name)
+		public void Tap(string name)
 		{
 			GameObject obj = ScreenText.FindActive(name);
 			if (obj == null) {
 				m_Out.WriteLine("tap: no active object " + name);
-				return false;
+				return;
 			}
 			TapAt(ScreenText.ScreenPoint(obj));
-			return true;
 		}
 
 		public void TapAt(Vector2 pos)

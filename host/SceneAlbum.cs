@@ -65,20 +65,12 @@ namespace Host
 				Build.Button(bottom, "Btn_Dust", 0.1f, 0f, 0.12f, 0.12f);
 				Build.Button(bottom, "Btn_Put", -0.05f, 0f, 0.12f, 0.12f);
 
-				GameObject confirm = Build.Obj("Confirm", root, 0f, 0f, -2f);
-				AlbumText(confirm, "Text", 0f, 0.2f);
-				AlbumText(Build.Button(confirm, "Btn_Yes", -0.5f, -0.25f), "Text", 0f, 0f);
-				AlbumText(Build.Button(confirm, "Btn_No", 0.5f, -0.25f), "Text", 0f, 0f);
+				// The album writes OK and Cancel on its confirm's buttons.
+				GameObject confirm = Confirm(root, -2f);
+				Build.Text(confirm.transform.Find("Btn_Yes").gameObject, "Text");
+				Build.Text(confirm.transform.Find("Btn_No").gameObject, "Text");
 				return root;
 			});
-		}
-
-		//! @brief	A text object as Utility.SetText finds it: a child "SysFontText" holding the text.
-		static GameObject AlbumText(GameObject parent, string name, float x, float y)
-		{
-			GameObject obj = Build.Obj(name, parent, x, y);
-			Build.Text(obj, "SysFontText");
-			return obj;
 		}
 	}
 }

@@ -14,10 +14,8 @@ namespace Host
 			SeqIllustBook seq = Build.Obj("SeqIllustBook").AddComponent<SeqIllustBook>();
 			seq.Prefab_IllustBookUI = IllustBookUI();
 			seq.Prefab_IllustIconUI = Build.Prefab(() => {
-				GameObject icon = Build.UIRoot("IllustIcon");
-				icon.AddComponent<Easy2DSprite>();
-				icon.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.45f, 0f);
-				icon.AddComponent<Easy2DButton>();
+				GameObject icon = Build.Button(null, "IllustIcon", 0f, 0f, 0.5f, 0.45f);
+				icon.layer = Build.GUI_LAYER;
 				// The icon atlas: one picture a species, in eWhaleType order.
 				string[] names = new string[24];
 				for (int i = 0; i < names.Length; i++) {
@@ -49,7 +47,7 @@ namespace Host
 
 				GameObject detail = Build.Obj("DetailPage", root);
 				Build.Sprite(detail, "Label", -1.0f, 0.8f);
-				Build.Text(Build.Obj("DetailText", detail, -1.6f, -0.55f), "SysFontText");
+				Build.Text(detail, "DetailText", -1.6f, -0.55f);
 				GameObject voice = Build.Button(detail, "Btn_Voice", 1.5f, 0.8f, 0.3f, 0.2f);
 				Build.Sprite(voice, "click").SetActive(false);
 				return root;

@@ -27,7 +27,7 @@ namespace Host
 				GameObject root = Build.UIRoot("SaveUI");
 				// Its view leaves the banner's room like the main camera's: the photo's height is 2 units, a preview page the screen's width.
 				Build.GUICamera(root).gameObject.AddComponent<CameraAdjuster>();
-				StageText(root, "Title", 0f, 0.9f);
+				Build.Text(root, "Title", 0f, 0.9f);
 				Build.Button(root, "Btn_OK", 1.45f, -0.85f);
 				Build.Obj("PreviewRoot", root, 0f, 0f, -2f);
 				for (int i = 1; i <= 12; i++) {
@@ -35,10 +35,7 @@ namespace Host
 					pict.AddComponent<BoxCollider>();
 					Build.Button(pict, "Check", 0f, 0f, 0.2f, 0.16f);
 				}
-				GameObject confirm = Build.Obj("Confirm", root, 0f, 0f, -3f);
-				StageText(confirm, "Text", 0f, 0.3f);
-				Build.Button(confirm, "Btn_Yes", -0.5f, -0.3f);
-				Build.Button(confirm, "Btn_No", 0.5f, -0.3f);
+				Confirm(root, -3f);
 				return root;
 			});
 		}

@@ -12,12 +12,7 @@ namespace Host
 			Common();
 			Build.MainCamera();
 			global::ScreenShot shot = Build.Obj("ScreenShot").AddComponent<global::ScreenShot>();
-			shot.Prefab_Ship = Build.Prefab(() => {
-				GameObject ship = Build.Obj("Ship");
-				Build.Obj("ship1", ship);
-				return ship;
-			});
-			shot.Prefab_ShipEffect = Build.Prefab(() => Build.Obj("ShipEffect"));
+			ShipPrefabs(out shot.Prefab_Ship, out shot.Prefab_ShipEffect);
 		}
 	}
 }

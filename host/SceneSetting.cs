@@ -15,7 +15,6 @@ namespace Host
 			Build.GUICamera();
 			SeqSetting seq = Build.Obj("SeqSetting").AddComponent<SeqSetting>();
 			seq.Prefab_SettingUI = SettingUI();
-			seq.Prefab_ParentalGate = MenuParentalGate();
 			seq.Bundle_Version = BundleVersion;
 		}
 
@@ -29,7 +28,7 @@ namespace Host
 				string[] rows = { "Banner", "Camera", "Tutorial", "Restore" };
 				for (int i = 0; i < rows.Length; i++) {
 					GameObject row = Build.Obj(rows[i], root, 0f, 0.45f - 0.3f * i);
-					MenuText(Build.Button(row, "Btn_OnOff", 0.8f, 0f), "Test", 0f, 0f);
+					Build.Text(Build.Button(row, "Btn_OnOff", 0.8f, 0f), "Test");
 				}
 				Build.Obj("ParentalGate", root);
 				return root;

@@ -12,7 +12,7 @@ namespace Host
 		};
 
 		//! @brief	The StageSel scene: the globe (BGRoot > RollRootX (pitch) > RollRootY (yaw) > icon01..09) in front of the
-		//!			main camera, and the sequence with its select UI (own GUI camera) and the gate.
+		//!			main camera, and the sequence with its select UI (own GUI camera).
 		static void StageSel()
 		{
 			Common();
@@ -23,9 +23,6 @@ namespace Host
 			GameObject bg = Build.Obj("BGRoot", null, 0f, 0f, 60f);
 			GameObject rollX = Build.Obj("RollRootX", bg);
 			GameObject rollY = Build.Obj("RollRootY", rollX);
-			GameObject globe = Build.Obj("Globe", rollY);
-			globe.AddComponent<MeshRenderer>().localBounds = new Bounds(Vector3.zero, Vector3.one * 18f);
-			globe.renderer.material = Build.Material("Globe", new Color(0.2f, 0.4f, 0.8f, 1f));
 			for (int i = 0; i < 9; i++) {
 				// On the sphere where the stage's own turn brings it to the front (toward the camera).
 				Vector3 p = Quaternion.Inverse(Quaternion.Euler(0f, g_SelectIconRoll[i].y, 0f)) * (Quaternion.Inverse(Quaternion.Euler(g_SelectIconRoll[i].x, 0f, 0f)) * new Vector3(0f, 0f, -10f));
@@ -38,7 +35,6 @@ namespace Host
 
 			SeqSelect seq = Build.Obj("SeqSelect").AddComponent<SeqSelect>();
 			seq.Prefab_SelectUI = SelectUI();
-			seq.Prefab_ParentalGate = MenuParentalGate();
 		}
 
 		//! @brief	The select UI: points, back, the flyer (its box is the area a tap outside closes), the confirm box, the gate's UI.
@@ -47,21 +43,17 @@ namespace Host
 			return Build.Prefab(() => {
 				GameObject root = Build.UIRoot("SelectUI");
 				Build.GUICamera(root);
-				MenuText(root, "Text_pts", -1.3f, 0.55f);
+				Build.Text(root, "Text_pts", -1.3f, 0.55f);
 				Build.Button(root, "Btn_Back", -1.55f, -0.85f);
 
 				GameObject flyer = Build.Obj("FlyerRoot", root);
 				flyer.AddComponent<BoxCollider>().size = new Vector3(2.0f, 1.6f, 0.1f);
 				Build.SimpleSprite(flyer, "Image", 0f, 0.25f);
-				MenuText(flyer, "Text_Msg", -0.4f, -0.35f);
-				MenuText(flyer, "Text_Price", 0.4f, -0.35f);
-				MenuText(Build.Button(flyer, "Btn_01", 0.55f, -0.6f), "Text", 0f, 0f);
+				Build.Text(flyer, "Text_Msg", -0.4f, -0.35f);
+				Build.Text(flyer, "Text_Price", 0.4f, -0.35f);
+				Build.Text(Build.Button(flyer, "Btn_01", 0.55f, -0.6f), "Text");
 
-				GameObject confirm = Build.Obj("Confirm", root, 0f, 0f, -1f);
-				MenuText(confirm, "Text", 0f, 0.2f);
-				Build.Button(confirm, "Btn_Yes", -0.4f, -0.3f);
-				Build.Button(confirm, "Btn_No", 0.4f, -0.3f);
-				Build.Button(confirm, "Btn_OK", 0f, -0.3f - 0.25f);
+				Build.Button(Confirm(root, -1f), "Btn_OK", 0f, -0.55f);
 				Build.Obj("ParentalGate", root);
 				return root;
 			});

@@ -13,13 +13,12 @@ namespace Host
 			cam.transform.position = new Vector3(0f, 3f, -20f);
 			cam.gameObject.AddComponent<CameraAdjuster>();
 			Build.GUICamera();
-			Build.Obj("Sky", null, 0f, 0f, 0f).AddComponent<sky_rotate>();
+			Build.Obj("Sky").AddComponent<sky_rotate>();
 
 			SeqTitle seq = Build.Obj("SeqTitle").AddComponent<SeqTitle>();
 			seq.Prefab_TitleUI = TitleUI();
 			seq.Prefab_FirstDemo = FirstDemoPrefab();
 			seq.Prefab_TitleDemo = TitleDemoPrefab();
-			seq.Prefab_ParentalGate = MenuParentalGate();
 		}
 
 		//! @brief	The object that lives for the whole run, made once.
@@ -44,14 +43,13 @@ namespace Host
 		{
 			return Build.Prefab(() => {
 				GameObject root = Build.UIRoot("TitleUI");
-				GameObject top = Build.Obj("MoveRoot0", root);
-				Build.Sprite(top, "Logo", 0f, 0.45f).GetComponent<Easy2DSprite>().SetTexture("Title_Logo");
+				Build.Obj("MoveRoot0", root);
 				GameObject menu = Build.Obj("MoveRoot1", root);
 				Build.Button(menu, "Btn_01", -1.2f, -0.45f);
 				Build.Button(menu, "Btn_02", -0.4f, -0.45f);
 				Build.Button(menu, "Btn_03", 0.4f, -0.45f);
 				Build.Button(menu, "Btn_04", 1.2f, -0.45f);
-				Build.Sprite(menu, "GetPts", 1.35f, -0.3f).GetComponent<Easy2DSprite>().SetTexture("GetPts");
+				Build.Sprite(menu, "GetPts", 1.35f, -0.3f);
 				GameObject corner = Build.Obj("MoveRoot2", root);
 				Build.Button(corner, "Btn_05", -1.5f, -0.85f);
 				Build.Button(corner, "Btn_06", 1.5f, -0.85f);
@@ -60,9 +58,8 @@ namespace Host
 			});
 		}
 
-		//! @brief	A demo's camera path: the animated root with the camera node (its x scale is the field of view),
-		//!			turned away from the whale as the demo nodes are.
-		static GameObject TitleDemoRoot(string name, float length, Vector3 camPos)
+		//! @brief	A demo: the animated root of a length with the camera node "DemoCam" (its x scale is the field of view).
+		static GameObject DemoRoot(string name, float length, Vector3 camPos, Quaternion camRot)
 		{
 			GameObject root = Build.Obj(name);
 			Animation anim = root.AddComponent<Animation>();
@@ -70,9 +67,15 @@ namespace Host
 			anim.AddClip(anim.clip, name);
 			anim.playAutomatically = false;
 			GameObject cam = Build.Obj("DemoCam", root, camPos.x, camPos.y, camPos.z);
-			cam.transform.LookAt(cam.transform.position + (cam.transform.position - new Vector3(0f, 1f, 0f)));
-			cam.transform.localScale = new Vector3(45f, 45f, 45f);
+			cam.transform.localRotation = camRot;
+			cam.transform.localScale = new Vector3(45f, 1f, 1f);
 			return root;
+		}
+
+		//! @brief	A title demo's camera path, turned away from the whale as the demo nodes are.
+		static GameObject TitleDemoRoot(string name, float length, Vector3 camPos)
+		{
+			return DemoRoot(name, length, camPos, Quaternion.LookRotation(camPos - new Vector3(0f, 1f, 0f)));
 		}
 
 		//! @brief	The intro demo: the humpback breach (camera path and the whale's "demo" motion, 8 s).
@@ -111,24 +114,6 @@ namespace Host
 				demo.Speed_DemoAnime = speeds;
 				return root;
 			});
-		}
-
-		//! @brief	The parental gate (its sequence holds it; nothing instantiates it).
-		static GameObject MenuParentalGate()
-		{
-			return Build.Prefab(() => {
-				GameObject root = Build.UIRoot("ParentalGate");
-				root.AddComponent<ParentalGate>().m_GUIStyle = new GUIStyle();
-				return root;
-			});
-		}
-
-		//! @brief	A text the game sets through Utility.SetText: an object with its system-font text child.
-		static GameObject MenuText(GameObject parent, string name, float x, float y)
-		{
-			GameObject obj = Build.Obj(name, parent, x, y);
-			Build.Text(obj, "SysFontText");
-			return obj;
 		}
 	}
 }

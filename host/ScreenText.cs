@@ -22,7 +22,7 @@ namespace Host
 		}
 
 		//! @brief	The camera that shows an object: a button's own, else the first enabled one whose mask holds its layer.
-		public static Camera CameraOf(GameObject obj)
+		static Camera CameraOf(GameObject obj)
 		{
 			Easy2DButton button = obj.GetComponent<Easy2DButton>();
 			if (button != null && button.m_GUICamera != null) {

@@ -19,8 +19,6 @@ public class FileManage
 	private static BinaryReader		m_Reader = null;
 	//! @brief	書き込み中のファイル
 	private static BinaryWriter		m_Writer = null;
-	//! @brief	書き込み中のファイルのパス（閉じる時に一時ファイルと置き換える）
-	private static string			m_WritePath = null;
 
 	//------------------------------------------------------------
 	// Save file
@@ -41,41 +39,24 @@ public class FileManage
 	//! @brief	読み込み開始
 	public static bool OpenFileLoad(string file_name)
 	{
-		CloseFileLoad();
-
 		string path = GetFilePath(file_name);
 		if (!File.Exists(path))
 		{
 			return false;
 		}
 
-		try
-		{
-			m_Reader = new BinaryReader(new MemoryStream(File.ReadAllBytes(path)));
-		}
-		catch (Exception e)
-		{
-			WDebug.LogError("FileManage : " + e.Message);
-			m_Reader = null;
-			return false;
-		}
-
+		m_Reader = new BinaryReader(new MemoryStream(File.ReadAllBytes(path)));
 		return true;
 	}
 
 	//! @brief	int 読み込み（ファイルの終わりを越えたら 0）
 	public static int FileLoadInt()
 	{
-		if (null == m_Reader)
-		{
-			return 0;
-		}
-
 		try
 		{
 			return m_Reader.ReadInt32();
 		}
-		catch (Exception)
+		catch (EndOfStreamException)
 		{
 			return 0;
 		}
@@ -84,16 +65,11 @@ public class FileManage
 	//! @brief	文字列読み込み（ファイルの終わりを越えたら空文字）
 	public static string FileLoadString()
 	{
-		if (null == m_Reader)
-		{
-			return string.Empty;
-		}
-
 		try
 		{
 			return m_Reader.ReadString();
 		}
-		catch (Exception)
+		catch (EndOfStreamException)
 		{
 			return string.Empty;
 		}
@@ -102,69 +78,34 @@ public class FileManage
 	//! @brief	読み込み終了
 	public static void CloseFileLoad()
 	{
-		if (null != m_Reader)
-		{
-			m_Reader.Close();
-			m_Reader = null;
-		}
+		m_Reader.Close();
+		m_Reader = null;
 	}
 
 	//! @brief	書き込み開始
 	public static bool OpenFileSave(string file_name)
 	{
-		CloseFileSave();
-
-		// The values go to memory first; CloseFileSave writes them out at once, so a broken
-		// write never leaves half a save file.
-		m_WritePath = GetFilePath(file_name);
-		m_Writer = new BinaryWriter(new MemoryStream());
+		m_Writer = new BinaryWriter(File.Create(GetFilePath(file_name)));
 		return true;
 	}
 
 	//! @brief	int 書き込み
 	public static void FileSaveInt(int value)
 	{
-		if (null != m_Writer)
-		{
-			m_Writer.Write(value);
-		}
+		m_Writer.Write(value);
 	}
 
-	//! @brief	文字列書き込み（null は空文字）
+	//! @brief	文字列書き込み
 	public static void FileSaveString(string value)
 	{
-		if (null != m_Writer)
-		{
-			m_Writer.Write(value ?? string.Empty);
-		}
+		m_Writer.Write(value);
 	}
 
 	//! @brief	書き込み終了
 	public static void CloseFileSave()
 	{
-		if (null == m_Writer)
-		{
-			return;
-		}
-
-		m_Writer.Flush();
-		byte[] bytes = ((MemoryStream)m_Writer.BaseStream).ToArray();
 		m_Writer.Close();
 		m_Writer = null;
-
-		string path = m_WritePath;
-		m_WritePath = null;
-		try
-		{
-			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			string tmp_path = path + ".tmp";
-			File.WriteAllBytes(tmp_path, bytes);
-			File.Move(tmp_path, path, true);
-		}
-		catch (Exception e)
-		{
-			WDebug.LogError("FileManage : " + e.Message);
-		}
 	}
 
 	//------------------------------------------------------------
@@ -174,12 +115,7 @@ public class FileManage
 	//! @brief	写真のフォルダ（区切り文字で終わる）
 	public static string GetDocumentDirectory()
 	{
-		string dir = Application.persistentDataPath;
-		if (!dir.EndsWith(Path.DirectorySeparatorChar.ToString()) && !dir.EndsWith("/"))
-		{
-			dir += Path.DirectorySeparatorChar;
-		}
-		return dir;
+		return Application.persistentDataPath + "/";
 	}
 
 	//! @brief	写真のパス（サムネイルは同じ名前でサムネイルのフォルダに置く）
@@ -187,7 +123,7 @@ public class FileManage
 	{
 		if (is_thumb)
 		{
-			return GetDocumentDirectory() + g_ThumbDirName + Path.DirectorySeparatorChar + file_name;
+			return GetDocumentDirectory() + g_ThumbDirName + "/" + file_name;
 		}
 		return GetDocumentDirectory() + file_name;
 	}
@@ -195,7 +131,7 @@ public class FileManage
 	//! @brief	フォルダの存在チェック
 	public static bool CheckExistDirectory(string dir_path)
 	{
-		return !string.IsNullOrEmpty(dir_path) && Directory.Exists(dir_path);
+		return Directory.Exists(dir_path);
 	}
 
 	//! @brief	写真の保存（PNG）
@@ -214,15 +150,10 @@ public class FileManage
 	//! The path is taken as given, so is_thumb changes nothing here.
 	public static bool SavePhotoPath(Texture2D tex, string file_path, bool is_thumb)
 	{
-		if (null == tex)
-		{
-			return false;
-		}
-
 		return WriteBytes(file_path, tex.EncodeToPNG());
 	}
 
-	//! @brief	写真の読み込み（読めない時は null）
+	//! @brief	写真の読み込み（無い時は null）
 	public static Texture2D LoadPhoto(string file_name, bool is_thumb)
 	{
 		Texture2D tex = new Texture2D(2, 2, TextureFormat.RGB24, false);
@@ -236,44 +167,17 @@ public class FileManage
 	//! @brief	写真をテクスチャに読み込む（大きさはファイルに合わせる）
 	public static bool LoadPhoto(Texture2D tex, string file_name, bool is_thumb)
 	{
-		if (null == tex || string.IsNullOrEmpty(file_name))
-		{
-			return false;
-		}
-
 		string path = GetPhotoPath(file_name, is_thumb);
-		if (!File.Exists(path))
-		{
-			return false;
-		}
-
-		try
-		{
-			return tex.LoadImage(File.ReadAllBytes(path));
-		}
-		catch (Exception e)
-		{
-			WDebug.LogError("FileManage : " + e.Message);
-			return false;
-		}
+		return File.Exists(path) && tex.LoadImage(File.ReadAllBytes(path));
 	}
 
 	//! @brief	写真の削除（もう無いファイルも削除できたとする）
 	public static bool DeletePhoto(string file_name, bool is_thumb)
 	{
-		if (string.IsNullOrEmpty(file_name))
+		string path = GetPhotoPath(file_name, is_thumb);
+		if (File.Exists(path))
 		{
-			return false;
-		}
-
-		try
-		{
-			File.Delete(GetPhotoPath(file_name, is_thumb));
-		}
-		catch (Exception e)
-		{
-			WDebug.LogError("FileManage : " + e.Message);
-			return false;
+			File.Delete(path);
 		}
 		return true;
 	}
@@ -281,25 +185,8 @@ public class FileManage
 	//! @brief	ファイル書き込み（フォルダが無ければ作る）
 	private static bool WriteBytes(string file_path, byte[] bytes)
 	{
-		if (string.IsNullOrEmpty(file_path) || null == bytes)
-		{
-			return false;
-		}
-
-		try
-		{
-			string dir = Path.GetDirectoryName(file_path);
-			if (!string.IsNullOrEmpty(dir))
-			{
-				Directory.CreateDirectory(dir);
-			}
-			File.WriteAllBytes(file_path, bytes);
-		}
-		catch (Exception e)
-		{
-			WDebug.LogError("FileManage : " + e.Message);
-			return false;
-		}
+		Directory.CreateDirectory(Path.GetDirectoryName(file_path));
+		File.WriteAllBytes(file_path, bytes);
 		return true;
 	}
 }

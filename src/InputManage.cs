@@ -123,9 +123,6 @@ public static class InputManage
 		m_Click		= false;
 
 		Touch[] touches = Input.touches;
-		if (null == touches) {
-			touches = new Touch[0];
-		}
 
 		if (m_Hold) {
 			int idx = FindFinger(touches, m_FingerId);

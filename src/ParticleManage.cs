@@ -18,21 +18,15 @@ public class ParticleManage
 	{
 		public GameObject		m_Root;			//!< 親
 		public Transform[]		m_Quad;			//!< 板
-		public MeshRenderer[]	m_Renderer;		//!< 板の描画
-		public Material[]		m_Material;		//!< 板毎の材質（色）
+		public MeshRenderer[]	m_Renderer;		//!< 板の描画（板毎の材質で色を持つ）
 		public int[]			m_UVRotate;		//!< UV 90°単位ローテート数（0..3）
 	}
 
 	private static Batch[]	s_Batch = new Batch[g_Batch_Max];
 
-	//! @brief	パーティクル生成：ハンドルを返す（材質が無い・空きが無い時は -1）
+	//! @brief	パーティクル生成：ハンドルを返す（空きが無い時は -1）
 	public static int CreateParticle(GameObject owner, int count, Material material, bool uv_random_rotate)
 	{
-		if (null == owner || null == material || 0 >= count)
-		{
-			return -1;
-		}
-
 		for (int handle = 0;handle < g_Batch_Max;++handle)
 		{
 			if (null == s_Batch[handle] || null == s_Batch[handle].m_Root)
@@ -42,7 +36,6 @@ public class ParticleManage
 				batch.m_Root.layer	= owner.layer;
 				batch.m_Quad		= new Transform[count];
 				batch.m_Renderer	= new MeshRenderer[count];
-				batch.m_Material	= new Material[count];
 				batch.m_UVRotate	= new int[count];
 
 				for (int cnt = 0;cnt < count;++cnt)
@@ -51,9 +44,8 @@ public class ParticleManage
 					quad.layer = owner.layer;
 					quad.transform.parent = batch.m_Root.transform;
 
-					batch.m_Material[cnt] = new Material(material);
 					batch.m_Renderer[cnt] = quad.AddComponent<MeshRenderer>();
-					batch.m_Renderer[cnt].sharedMaterial = batch.m_Material[cnt];
+					batch.m_Renderer[cnt].sharedMaterial = new Material(material);
 					batch.m_Renderer[cnt].localBounds = g_QuadXY;
 					batch.m_UVRotate[cnt] = uv_random_rotate ? Random.Range(0, 4) : 0;
 					batch.m_Quad[cnt] = quad.transform;
@@ -77,7 +69,7 @@ public class ParticleManage
 	//! 	寿命が尽きた粒・透明な粒は隠す。
 	public static void UpdateParticle(int handle, Matrix4x4 matrix, ParticleInfo[] infos, eSpriteType sprite_type)
 	{
-		if (handle < 0 || g_Batch_Max <= handle || null == s_Batch[handle] || null == s_Batch[handle].m_Root)
+		if (handle < 0 || null == s_Batch[handle].m_Root)
 		{
 			return;
 		}
@@ -99,7 +91,7 @@ public class ParticleManage
 
 		for (int cnt = 0;cnt < batch.m_Quad.Length;++cnt)
 		{
-			ParticleInfo	info = (null != infos && cnt < infos.Length) ? infos[cnt] : null;
+			ParticleInfo	info = infos[cnt];
 			bool			visible = (null != info) && !info.IsEnd() && (0.0f < info.m_Color.a);
 			GameObject		quad = batch.m_Quad[cnt].gameObject;
 
@@ -149,14 +141,14 @@ public class ParticleManage
 			batch.m_Quad[cnt].rotation		= rotate;
 			batch.m_Quad[cnt].localScale	= scale;
 			batch.m_Renderer[cnt].localBounds = horizontal ? g_QuadXZ : g_QuadXY;
-			batch.m_Material[cnt].color		= info.m_Color;
+			batch.m_Renderer[cnt].sharedMaterial.color = info.m_Color;
 		}
 	}
 
 	//! @brief	パーティクル削除
 	public static void DeleteParticle(int handle)
 	{
-		if (handle < 0 || g_Batch_Max <= handle || null == s_Batch[handle])
+		if (handle < 0)
 		{
 			return;
 		}

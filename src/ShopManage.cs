@@ -2,10 +2,9 @@ using UnityEngine;
 
 //************************************************************
 //! @brief	ショップ（アプリ内課金）管理
-//! One request at a time to the store (AppStore): a purchase or a restore. Callers poll
-//! IsEndBuy and then read IsSuccessBuy. A purchase only reports its result (the caller unlocks
-//! and saves); a restore writes what it got back into SaveData before IsEndBuy turns true,
-//! and the caller saves.
+//! Asks the store (AppStore), which answers at once: callers poll IsEndBuy (always done) and
+//! then read IsSuccessBuy. A purchase only reports its result (the caller unlocks and saves);
+//! a restore writes what it got back into SaveData, and the caller saves.
 //************************************************************
 public class ShopManage
 {
@@ -24,14 +23,6 @@ public class ShopManage
 		Map09,			//!< ステージ解放 Map09
 	}
 
-	//! @brief	要求の種類
-	private enum eRequest
-	{
-		None,			//!< なし
-		Buy,			//!< 購入
-		Restore,		//!< リストア
-	}
-
 	//! @brief	ストアの商品ID（eShopItem 順）
 	private static string[] g_ProductID =
 	{
@@ -47,95 +38,24 @@ public class ShopManage
 		"whale.map09",
 	};
 
-	private static eRequest		m_Request = eRequest.None;		//!< 処理中の要求
-	private static bool			m_IsEnd = true;					//!< 要求が終わったか
-	private static bool			m_IsSuccess = false;			//!< 要求が成功したか
+	private static bool			m_IsSuccess = false;			//!< 最後の要求が成功したか
 
 	//---------------------------------------------------------
 
-	//! @brief	購入の要求（受け付けられなければ false）
+	//! @brief	購入の要求
 	public static bool RequestBuy(eShopItem item)
 	{
-		if (!IsEndBuy())
-		{
-			return false;
-		}
-		if (item < eShopItem.Banner || (int)item >= g_ProductID.Length)
-		{
-			return false;
-		}
-
-		m_IsSuccess = false;
-		if (!AppStore.RequestBuy(g_ProductID[(int)item]))
-		{
-			return false;
-		}
-
-		m_Request = eRequest.Buy;
-		m_IsEnd = false;
+		m_IsSuccess = AppStore.Buy(g_ProductID[(int)item]);
 		return true;
 	}
 
-	//! @brief	リストアの要求（受け付けられなければ false）
+	//! @brief	リストアの要求（戻った商品を SaveData に書き込む、保存は呼び出し側）
 	public static bool RequestRestore()
 	{
-		if (!IsEndBuy())
-		{
-			return false;
-		}
-
-		m_IsSuccess = false;
-		if (!AppStore.RequestRestore())
-		{
-			return false;
-		}
-
-		m_Request = eRequest.Restore;
-		m_IsEnd = false;
-		return true;
-	}
-
-	//! @brief	要求の終了チェック（リストアはここで SaveData に書き込んでから true になる）
-	public static bool IsEndBuy()
-	{
-		if (!m_IsEnd && AppStore.IsEnd)
-		{
-			m_IsSuccess = AppStore.IsPaid;
-			if (eRequest.Restore == m_Request)
-			{
-				WriteRestored(AppStore.Restored);
-			}
-			m_Request = eRequest.None;
-			m_IsEnd = true;
-		}
-
-		return m_IsEnd;
-	}
-
-	//! @brief	最後の要求が成功したか（購入できた、またはリストアで何か戻った）
-	public static bool IsSuccessBuy()
-	{
-		return m_IsEnd && m_IsSuccess;
-	}
-
-	//---------------------------------------------------------
-
-	//! @brief	リストアした商品を SaveData に書き込む（保存は呼び出し側）
-	private static void WriteRestored(string[] product_ids)
-	{
-		if (null == product_ids)
-		{
-			return;
-		}
-
+		string[] product_ids = AppStore.Restore();
 		foreach (string product_id in product_ids)
 		{
 			int item = System.Array.IndexOf(g_ProductID, product_id);
-			if (item < 0)
-			{
-				continue;
-			}
-
 			if ((int)eShopItem.Banner == item)
 			{
 				SaveData.SetBannerLock();
@@ -147,5 +67,19 @@ public class ShopManage
 			}
 			WDebug.Log("ShopManage : restored " + product_id);
 		}
+		m_IsSuccess = 0 < product_ids.Length;
+		return true;
+	}
+
+	//! @brief	要求の終了チェック（ストアはすぐ答える）
+	public static bool IsEndBuy()
+	{
+		return true;
+	}
+
+	//! @brief	最後の要求が成功したか（購入できた、またはリストアで何か戻った）
+	public static bool IsSuccessBuy()
+	{
+		return m_IsSuccess;
 	}
 }

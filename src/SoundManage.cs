@@ -74,7 +74,6 @@ public class SoundManage : MonoBehaviour
 	private AudioSource		m_Dir;			//!< 方向コール
 	private AudioSource		m_Voice;		//!< 鳴き声
 	private AudioSource[]	m_Channel;		//!< SE・3D音
-	private int				m_ChannelNext;	//!< 空きが無い時に上書きするチャンネル
 	private Transform		m_Listener;		//!< リスナー
 
 	private static SoundManage	s_Instance = null;
@@ -127,10 +126,7 @@ public class SoundManage : MonoBehaviour
 	//! @brief	3D音：オブジェクトの位置で鳴らす
 	public static void Play3D(GameObject obj, e3D id)
 	{
-		if (null != obj)
-		{
-			Instance().play(g_3DName[(int)id], obj.transform);
-		}
+		Instance().play(g_3DName[(int)id], obj.transform);
 	}
 
 	//! @brief	方向コール（0..12、30°毎。0 と 12 は正面）
@@ -184,11 +180,6 @@ public class SoundManage : MonoBehaviour
 		Instance().m_Listener.rotation = rot;
 	}
 
-
-
-
-
-
 	//! @brief	インスタンス取得（無ければ作る）
 	static SoundManage Instance()
 	{
@@ -207,18 +198,10 @@ public class SoundManage : MonoBehaviour
 		return Resources.Load(string.Format(g_SoundPath, name)) as AudioClip;
 	}
 
-	//! @brief	初期化：音源を作る
+	//! @brief	初期化：音源を作る（Instance だけが作る）
 	void Awake()
 	{
-		if (null == s_Instance)
-		{
-			s_Instance = this;
-		}
-		else if (this != s_Instance)
-		{
-			Destroy(gameObject);
-			return;
-		}
+		s_Instance = this;
 
 		GameObject listener = new GameObject("Listener");
 		listener.transform.parent = transform;
@@ -233,16 +216,6 @@ public class SoundManage : MonoBehaviour
 		{
 			m_Channel[cnt] = CreateSource("Channel" + cnt);
 		}
-		m_ChannelNext = 0;
-	}
-
-	//! @brief	終了
-	void OnDestroy()
-	{
-		if (this == s_Instance)
-		{
-			s_Instance = null;
-		}
 	}
 
 	//! @brief	音源生成
@@ -256,8 +229,7 @@ public class SoundManage : MonoBehaviour
 	//! @brief	BGM再生
 	void playBGM(eBGM bgm)
 	{
-		AudioClip clip = LoadClip(g_BGMName[(int)bgm]);
-		if (null != clip && clip == m_BGM.clip && m_BGM.isPlaying)
+		if (m_BGM.isPlaying && m_BGM.clip == LoadClip(g_BGMName[(int)bgm]))
 		{
 			return;
 		}
@@ -278,11 +250,11 @@ public class SoundManage : MonoBehaviour
 		source.Play();
 	}
 
-	//! @brief	SE・3D音：空きチャンネルで鳴らす（空きが無ければ順に上書き）
+	//! @brief	SE・3D音：空きチャンネルで鳴らす（空きが無ければ最初のチャンネルを上書き）
 	//! 	位置が無ければリスナーの位置（2D）、あればその位置（3D）。
 	void play(string name, Transform at)
 	{
-		AudioSource source = null;
+		AudioSource source = m_Channel[0];
 		for (int cnt = 0;cnt < g_Channel_Max;++cnt)
 		{
 			if (!m_Channel[cnt].isPlaying)
@@ -290,11 +262,6 @@ public class SoundManage : MonoBehaviour
 				source = m_Channel[cnt];
 				break;
 			}
-		}
-		if (null == source)
-		{
-			source = m_Channel[m_ChannelNext];
-			m_ChannelNext = (m_ChannelNext + 1) % g_Channel_Max;
 		}
 
 		source.transform.position = (null != at) ? at.position : m_Listener.position;

@@ -31,17 +31,10 @@ public class StageManage : MonoBehaviour
 		s_Instance.load(stage_id);
 	}
 
-	//! @brief	初期化
+	//! @brief	初期化（LoadMap だけが作る）
 	void Awake()
 	{
-		if (null == s_Instance)
-		{
-			s_Instance = this;
-		}
-		else if (this != s_Instance)
-		{
-			Destroy(gameObject);
-		}
+		s_Instance = this;
 	}
 
 	//! @brief	更新：波
@@ -50,15 +43,6 @@ public class StageManage : MonoBehaviour
 		if (null != m_Wave)
 		{
 			m_Wave.UpdateSimulate(Time.time);
-		}
-	}
-
-	//! @brief	終了
-	void OnDestroy()
-	{
-		if (this == s_Instance)
-		{
-			s_Instance = null;
 		}
 	}
 

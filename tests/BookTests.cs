@@ -36,11 +36,6 @@ public class BookTests
 		return tex;
 	}
 
-	static string TextOf(string name)
-	{
-		return Utility.SearchChild(ScreenText.FindActive(name), "SysFontText").GetComponent<SysFontText>().Text;
-	}
-
 	//! @brief	The labels of the IMGUI buttons (not repeat buttons) drawn in the last frame.
 	static List<string> ButtonsOnScreen()
 	{
@@ -53,20 +48,17 @@ public class BookTests
 		return list;
 	}
 
-	// Title menu: Btn_02 the illustrated book, Btn_03 the album; the menu is in after 12 s on a first run.
-	const string MENU_IN = "wait 12";
-
 	[Fact]
 	public void AlbumDeleteRemovesTheFileAndTheName()
 	{
 		using (World w = new World()) {
 			string[] names = KeepPhotos(3);
 			Directory.Delete(Path.Combine(w.Data, "sdcard", "DCIM", "Camera"));
-			w.Run(MENU_IN, "tap Btn_03", "wait 2", "tap thumbnail01", "wait 0.5");
+			w.Run(World.PastIntro, "tap Btn_03", "wait 2", "tap thumbnail01", "wait 0.5");
 			Assert.False(ScreenText.FindActive("Btn_Put"));			// no DCIM/Camera folder: no export
 
 			w.Run("tap Btn_Dust", "wait 0.2");
-			Assert.Equal("Are you sure you want to delete the photo?", TextOf("Text"));
+			Assert.Equal("Are you sure you want to delete the photo?", World.Text("Text"));
 			w.Run("tap Btn_No", "wait 0.2", "tap Btn_Dust", "wait 0.2");
 			Assert.Equal(3, SaveData.GetPhotoNum());
 			w.Run("tap Btn_Yes", "wait 0.2");
@@ -87,7 +79,7 @@ public class BookTests
 		using (World w = new World()) {
 			string[] names = KeepPhotos(7);
 			string camera = Path.Combine(w.Data, "sdcard", "DCIM", "Camera");
-			w.Run(MENU_IN, "tap Btn_03", "wait 2");
+			w.Run(World.PastIntro, "tap Btn_03", "wait 2");
 			w.Run("drag 900 300 200 300 0.3", "wait 1.5", "tap thumbnail06", "wait 0.5", "tap Btn_Put", "wait 0.2");
 
 			string file = Path.Combine(camera, "Photo_" + names[6]);
@@ -128,12 +120,12 @@ public class BookTests
 		using (World w = new World()) {
 			SaveData.UnlockWhaleLock(eWhaleType.Orca);
 			SaveData.UnlockWhaleLock(eWhaleType.Whitesided);
-			w.Run(MENU_IN, "tap Btn_02", "wait 2", "tapat 376 400", "wait 0.5");		// slot 0: Bottlenose, locked
+			w.Run(World.PastIntro, "tap Btn_02", "wait 2", "tapat 376 400", "wait 0.5");		// slot 0: Bottlenose, locked
 			Assert.Null(ScreenText.FindActive("DetailPage"));
 
 			w.Run("tapat 568 224", "wait 0.5");								// slot 4: Orca
 			Assert.Equal("WhaleName_005", ScreenText.FindActive("Label").GetComponent<Easy2DSprite>().m_SpriteName);
-			Assert.Equal("Binomial name : Orcinus orca\nlength : 5.7 ～ 9.8m\narea : coastal areas of all oceans and most seas.", TextOf("DetailText"));
+			Assert.Equal("Binomial name : Orcinus orca\nlength : 5.7 ～ 9.8m\narea : coastal areas of all oceans and most seas.", World.Text("DetailText"));
 			Assert.NotNull(GameObject.Find("Orca(Clone)"));
 			Assert.NotNull(ScreenText.FindActive("Btn_Voice"));
 			w.Run("tap Btn_Voice", "wait 0.2");
@@ -141,7 +133,7 @@ public class BookTests
 
 			w.Run("tap Btn_Back", "wait 0.5", "tapat 376 224", "wait 0.5");		// slot 3: Whitesided, no voice
 			Assert.Null(GameObject.Find("Orca(Clone)"));
-			Assert.Contains("Lagenorhynchus obliquidens", TextOf("DetailText"));
+			Assert.Contains("Lagenorhynchus obliquidens", World.Text("DetailText"));
 			Assert.Null(ScreenText.FindActive("Btn_Voice"));
 		}
 	}
@@ -151,8 +143,8 @@ public class BookTests
 	{
 		using (World w = new World("Title", "ja")) {
 			SaveData.UnlockWhaleLock(eWhaleType.Orca);
-			w.Run(MENU_IN, "tap Btn_02", "wait 2", "tapat 568 224", "wait 0.5");
-			Assert.Equal("学術名：Orcinus orca (和名：シャチ)\n体長：5.7 ～ 9.8 m\n生息地域：全ての海と海洋の沿岸付近。", TextOf("DetailText"));
+			w.Run(World.PastIntro, "tap Btn_02", "wait 2", "tapat 568 224", "wait 0.5");
+			Assert.Equal("学術名：Orcinus orca (和名：シャチ)\n体長：5.7 ～ 9.8 m\n生息地域：全ての海と海洋の沿岸付近。", World.Text("DetailText"));
 
 			GameObject whale = GameObject.Find("Orca(Clone)");
 			Animation anim = whale.GetComponentInChildren<Animation>();

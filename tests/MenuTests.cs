@@ -7,25 +7,9 @@ using Xunit;
 //! @brief	Jobs of the Title, StageSel and Setting scenes, played through the host's scenes and frame loop.
 public class MenuTests
 {
-	//! @brief	Past the intro demo (it plays while the last stage is the first one) and the menu's slide.
-	const string PastIntro = "wait 9.5";
-
-	static string Text(string name)
-	{
-		GameObject obj = ScreenText.FindActive(name);
-		return obj.GetComponentInChildren<SysFontText>().Text;
-	}
-
 	static bool Shown(string name)
 	{
 		return ScreenText.FindActive(name) != null;
-	}
-
-	//! @brief	Taps the on/off button of a Setting row (Banner, Camera, Tutorial, Restore).
-	static void TapRow(World w, string row)
-	{
-		w.Host.TapAt(ScreenText.ScreenPoint(Utility.SearchChild(ScreenText.FindActive(row), "Btn_OnOff")));
-		w.Run("wait 0.2");
 	}
 
 	static string RowText(string row)
@@ -33,14 +17,17 @@ public class MenuTests
 		return Utility.SearchChild(ScreenText.FindActive(row), "Test").GetComponentInChildren<SysFontText>().Text;
 	}
 
-	//! @brief	Job 1: the persistent object stays one through scene loads; a later run loads what the first saved.
+	//! @brief	Job 1: a first run writes the save file with defaults; the persistent object stays one through scene loads;
+	//!			a later run loads what the first saved.
 	[Fact]
 	public void LaterRunLoadsWhatTheFirstSaved()
 	{
 		using (World w = new World()) {
 			Assert.True(File.Exists(Path.Combine(w.Data, "savedata.bin")));
-			w.Run(PastIntro, "tap Btn_05", "wait 2");
-			TapRow(w, "Camera");
+			Assert.True(SaveData.CheckMapLock(0));
+			Assert.True(SaveData.CheckReTutorial());
+			w.Run(World.PastIntro, "tap Btn_05", "wait 2");
+			w.TapRow("Camera");
 			w.Run("tap Btn_Back", "wait 2");
 			Assert.Equal("Title", Engine.CurrentScene);
 			Assert.Single(Object.FindObjectsOfType<GlobalDataManage>());
@@ -83,7 +70,7 @@ public class MenuTests
 	public void MenuButtonsLoadTheirScenes()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro, "tap Btn_01", "wait 1.5");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 1.5");
 			Assert.Equal("StageSel", Engine.CurrentScene);
 			Assert.False(GlobalDataManage.IsDrawLoading());
 			w.Run("tap Btn_Back", "wait 3", "tap Btn_03", "wait 1.5");
@@ -96,14 +83,14 @@ public class MenuTests
 	public void MorePaysOnceADayAfterTheFirstRun()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro);
+			w.Run(World.PastIntro);
 			Assert.False(Shown("GetPts"));
 			FieldInfo wakeup = typeof(SaveData).GetField("m_WakeupDate", BindingFlags.Static | BindingFlags.NonPublic);
 			wakeup.SetValue(null, (int)wakeup.GetValue(null) - 24);
 			SaveData.Save();
 
 			w.Host.Start();
-			w.Run(PastIntro);
+			w.Run(World.PastIntro);
 			Assert.True(Shown("GetPts"));
 			w.Run("tap Btn_04", "wait 0.2");
 			Assert.Contains("OpenURL: http://company.example/", w.Log.ToString());
@@ -120,7 +107,7 @@ public class MenuTests
 	public void OfferWallPointsAreAddedAndSaved()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro, "tap Btn_06", "wait 0.2");
+			w.Run(World.PastIntro, "tap Btn_06", "wait 0.2");
 			Assert.True(TapjoyPlugin.IsOfferWallOpen);
 			Assert.False(MelletiaBannerView.IsVisible());
 			TapjoyPlugin.AwardTapPoints(250);
@@ -142,7 +129,7 @@ public class MenuTests
 			SaveData.UnlockMapLock(1);
 			SaveData.Save();
 			AdServer.SetPoints(SystemInfo.deviceUniqueIdentifier, 6000);
-			w.Run(PastIntro, "tap Btn_01", "wait 2", "drag 700 300 400 300 0.5", "wait 2", "tap icon03", "wait 0.3", "tap Btn_01", "wait 1.5");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 2", "drag 700 300 400 300 0.5", "wait 2", "tap icon03", "wait 0.3", "tap Btn_01", "wait 1.5");
 			Assert.True(SaveData.CheckMapLock(2));
 			w.Run("tap Btn_Back", "wait 0.3", "tap Btn_Back", "wait 3");
 			Assert.Equal("Title", Engine.CurrentScene);
@@ -163,7 +150,7 @@ public class MenuTests
 	public void DragTurnsGlobeAndOpenStageGoesToStage()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro, "tap Btn_01", "wait 2");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 2");
 			Transform yaw = GameObject.Find("RollRootY").transform;
 			Assert.Equal(115f, yaw.localEulerAngles.y, 1);
 			w.Run("drag 700 300 400 300 0.5", "wait 1");
@@ -171,12 +158,12 @@ public class MenuTests
 			Assert.False(Shown("FlyerRoot"));
 
 			w.Run("tap icon02", "wait 0.3");
-			Assert.Equal("Unlock with pts.", Text("Btn_01"));
-			Assert.Equal("3000 pts.", Text("Text_Price"));
+			Assert.Equal("Unlock with pts.", World.Text("Btn_01"));
+			Assert.Equal("3000 pts.", World.Text("Text_Price"));
 			w.Run("tap Btn_Back", "wait 0.3");
 			Assert.False(Shown("FlyerRoot"));
 			w.Run("drag 400 300 700 300 0.5", "wait 3", "tap icon01", "wait 0.3");
-			Assert.Equal("Go watching!", Text("Btn_01"));
+			Assert.Equal("Go watching!", World.Text("Btn_01"));
 			w.Run("tap Btn_01", "wait 1.5");
 			Assert.Equal("Stage", Engine.CurrentScene);
 			Assert.True(File.Exists(Path.Combine(FileManage.GetDocumentDirectory(), "RealWhales0000.png")));
@@ -190,13 +177,13 @@ public class MenuTests
 		using (World w = new World()) {
 			SaveData.SetScore(3500);
 			SaveData.Save();
-			w.Run(PastIntro, "tap Btn_01", "wait 2", "drag 700 300 400 300 0.5", "wait 2", "tap icon02", "wait 0.3", "tap Btn_01", "wait 0.1");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 2", "drag 700 300 400 300 0.5", "wait 2", "tap icon02", "wait 0.3", "tap Btn_01", "wait 0.1");
 			Assert.Equal(500, SaveData.GetScore());
 			Assert.True(SaveData.CheckMapLock(1));
-			Assert.NotEqual("500 pts.", Text("Text_pts"));
+			Assert.NotEqual("500 pts.", World.Text("Text_pts"));
 			w.Run("wait 1");
-			Assert.Equal("500 pts.", Text("Text_pts"));
-			Assert.Equal("Go watching!", Text("Btn_01"));
+			Assert.Equal("500 pts.", World.Text("Text_pts"));
+			Assert.Equal("Go watching!", World.Text("Btn_01"));
 			SaveData.Load();
 			Assert.True(SaveData.CheckMapLock(1));
 		}
@@ -207,13 +194,13 @@ public class MenuTests
 	public void StagePurchaseUnpaidKeepsStageLocked()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro, "tap Btn_01", "wait 2", "drag 700 300 400 300 0.5", "wait 2", "tap icon02", "wait 0.3", "tap Btn_01", "wait 0.3");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 2", "drag 700 300 400 300 0.5", "wait 2", "tap icon02", "wait 0.3", "tap Btn_01", "wait 0.3");
 			Assert.True(Shown("Btn_Yes"));
 			w.Run("tap Btn_Yes", "wait 0.3");
 			Assert.Contains("AppStore: buy whale.map02 unpaid", w.Log.ToString());
 			Assert.False(Shown("Btn_Yes"));
 			Assert.False(SaveData.CheckMapLock(1));
-			Assert.Equal("Unlock with pts.", Text("Btn_01"));
+			Assert.Equal("Unlock with pts.", World.Text("Btn_01"));
 		}
 	}
 
@@ -222,18 +209,18 @@ public class MenuTests
 	public void SettingTogglesAreSaved()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro, "tap Btn_05", "wait 2");
+			w.Run(World.PastIntro, "tap Btn_05", "wait 2");
 			Assert.Equal("OFF", RowText("Camera"));
 			Assert.Equal("ON", RowText("Tutorial"));
 			Assert.Contains(GUI.Items, i => i.ToString().Contains("ver : " + Scenes.BundleVersion));
-			TapRow(w, "Camera");
-			TapRow(w, "Tutorial");
+			w.TapRow("Camera");
+			w.TapRow("Tutorial");
 			Assert.Equal("ON", RowText("Camera"));
 			Assert.Equal("OFF", RowText("Tutorial"));
 			SaveData.Load();
 			Assert.True(SaveData.CheckCameraRev());
 			Assert.False(SaveData.CheckReTutorial());
-			TapRow(w, "Camera");
+			w.TapRow("Camera");
 			SaveData.Load();
 			Assert.False(SaveData.CheckCameraRev());
 		}
@@ -253,7 +240,7 @@ public class MenuTests
 
 			AppStore.SetPaidForTest();
 			w.Run("wait 8.5", "tap Btn_05", "wait 2");
-			TapRow(w, "Banner");
+			w.TapRow("Banner");
 			Assert.True(SaveData.CheckBannerLock());
 			Assert.Null(Object.FindObjectOfType<MelletiaBannerView>());
 			Assert.Equal("OFF", RowText("Banner"));
@@ -284,10 +271,10 @@ public class MenuTests
 	public void JapaneseTextsThroughout()
 	{
 		using (World w = new World(lang: "ja")) {
-			w.Run(PastIntro, "tap Btn_05", "wait 2");
+			w.Run(World.PastIntro, "tap Btn_05", "wait 2");
 			Assert.Equal("オン", RowText("Tutorial"));
 			w.Run("tap Btn_Back", "wait 3", "tap Btn_01", "wait 2", "tap icon01", "wait 0.3");
-			Assert.Equal("必要ゲームポイント", Text("Text_Msg"));
+			Assert.Equal("必要ゲームポイント", World.Text("Text_Msg"));
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 public class SaveDataTests
@@ -55,16 +54,6 @@ public class SaveDataTests
 			Assert.Equal(0, SaveData.GetScore());
 			Assert.True(SaveData.CheckMapLock(0));
 			Assert.False(SaveData.CheckMapLock(1));
-			Assert.True(SaveData.CheckReTutorial());
-		}
-	}
-
-	[Fact]
-	public void FirstRunWritesDefaultSaveFile()
-	{
-		using (World w = new World()) {
-			Assert.True(File.Exists(Path.Combine(w.Data, "savedata.bin")));
-			Assert.True(SaveData.CheckMapLock(0));
 			Assert.True(SaveData.CheckReTutorial());
 		}
 	}

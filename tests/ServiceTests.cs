@@ -5,8 +5,6 @@ using Xunit;
 //! @brief	Input, photos, store and reward services the menus rest on, through the host's frame loop.
 public class ServiceTests
 {
-	const string PastIntro = "wait 9.5";
-
 	//! @brief	Notes what InputManage made of each frame, as a game script reading it in its Update.
 	class InputReader : MonoBehaviour
 	{
@@ -51,7 +49,7 @@ public class ServiceTests
 			Assert.True(reader.Acc.x > 0f);
 
 			// A drag across a stage icon turns the globe and opens nothing; a tap on it opens its flyer.
-			w.Run(PastIntro, "tap Btn_01", "wait 2");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 2");
 			Vector2 icon = ScreenText.ScreenPoint(ScreenText.FindActive("icon01"));
 			w.Run(string.Format("drag {0} {1} {2} {1} 0.3", icon.x - 40, icon.y, icon.x + 40), "wait 0.3");
 			Assert.Null(ScreenText.FindActive("FlyerRoot"));
@@ -66,7 +64,7 @@ public class ServiceTests
 	public void PhotosWrittenAndReadBackAtBothSizes()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro, "tap Btn_01", "wait 2");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 2");
 			Assert.True(PhotoManage.IsEndCheckSequence());
 			Assert.True(PhotoManage.IsCheckSaveResult());
 			Texture2D photo = FileManage.LoadPhoto("RealWhales0011.png", false);
@@ -89,13 +87,9 @@ public class ServiceTests
 	public void UnpaidPurchaseAndRestoreChangeNothing()
 	{
 		using (World w = new World()) {
-			w.Run(PastIntro, "tap Btn_05", "wait 2");
-			GameObject banner = Utility.SearchChild(ScreenText.FindActive("Banner"), "Btn_OnOff");
-			w.Host.TapAt(ScreenText.ScreenPoint(banner));
-			w.Run("wait 0.2");
-			GameObject restore = Utility.SearchChild(ScreenText.FindActive("Restore"), "Btn_OnOff");
-			w.Host.TapAt(ScreenText.ScreenPoint(restore));
-			w.Run("wait 0.2");
+			w.Run(World.PastIntro, "tap Btn_05", "wait 2");
+			w.TapRow("Banner");
+			w.TapRow("Restore");
 			string log = w.Log.ToString();
 			Assert.Contains("AppStore: buy whale.banner unpaid", log);
 			Assert.Contains("AppStore: restore nothing", log);
@@ -117,7 +111,7 @@ public class ServiceTests
 	public void RewardServerPointsReachTheScoreAndAreSaved()
 	{
 		using (World w = new World(lang: "ja", adHosts: true, reward: 1200)) {
-			w.Run(PastIntro, "tap Btn_06", "wait 0.2");
+			w.Run(World.PastIntro, "tap Btn_06", "wait 0.2");
 			Assert.True(AppDriver.Android.OfferWall.IsOpen);
 			w.Run("tap Btn_01", "wait 2");
 			Assert.Equal("StageSel", Engine.CurrentScene);
@@ -127,7 +121,7 @@ public class ServiceTests
 			Assert.Equal(1200, SaveData.GetScore());
 		}
 		using (World w = new World(lang: "ja", reward: 1200)) {
-			w.Run(PastIntro, "tap Btn_01", "wait 2");
+			w.Run(World.PastIntro, "tap Btn_01", "wait 2");
 			Assert.Contains("AppDriver GetPoints : ", w.Log.ToString());
 			Assert.Equal(0, SaveData.GetScore());
 		}

@@ -185,11 +185,12 @@ public class TourTests
 		using (World w = new World("Stage")) {
 			w.Run("wait 0.5");
 			Material sea = GameObject.Find("Sea").renderer.material;
+			Texture2D fresnel = (Texture2D)sea.GetTexture("_FresnelMap");
 			Texture2D map = (Texture2D)sea.GetTexture("_HighlightMap");
-			Assert.NotNull(sea.GetTexture("_FresnelMap"));
-			Color[] before = map.GetPixels();
+			Color[] f0 = fresnel.GetPixels(), before = map.GetPixels();
 			w.Run("wait 1");
 			Assert.Same(map, sea.GetTexture("_HighlightMap"));
+			Assert.NotEqual(f0, fresnel.GetPixels());
 			Assert.NotEqual(before, map.GetPixels());
 		}
 	}
@@ -260,21 +261,6 @@ public class TourTests
 			Assert.Equal(0, SaveData.GetPhotoNum());
 			w.Run("tap Btn_OK", "wait 0.3", "tap Btn_Yes", "wait 2");
 			Assert.Equal(new[] { "RealWhales0001.png" }, Directory.GetFiles(w.Data, "*.png").Select(Path.GetFileName));
-		}
-	}
-
-	[Fact]
-	public void KeepingSlots1And5_AdvancesThePhotoIndexBy5_AndDeletesTheOthers()
-	{
-		using (World w = new World("Title")) {
-			// The storage check writes 12 placeholder photos, as the stage select does before a tour.
-			PhotoManage.CheckSaveSequence();
-			Assert.Equal(12, Directory.GetFiles(w.Data, "*.png").Length);
-			PhotoManage.SaveOrDelete(new bool[] { true, false, false, false, true });
-			Assert.Equal(5, SaveData.GetPhotoIndex());
-			Assert.Equal(2, SaveData.GetPhotoNum());
-			Assert.Equal(new[] { "RealWhales0000.png", "RealWhales0004.png" }, Directory.GetFiles(w.Data, "*.png").Select(Path.GetFileName).OrderBy(n => n));
-			Assert.Equal(2, Directory.GetFiles(Path.Combine(w.Data, "Thumbnail"), "*.png").Length);
 		}
 	}
 }

@@ -19,6 +19,9 @@ public sealed class World : IDisposable
 		Host.Start();
 	}
 
+	//! @brief	Past the intro demo (it plays while the last stage is the first one) and the title menu's slide.
+	public const string PastIntro = "wait 9.5";
+
 	public void Run(params string[] commands)
 	{
 		foreach (string c in commands) {
@@ -29,6 +32,19 @@ public sealed class World : IDisposable
 	public string Screen()
 	{
 		return ScreenText.Print();
+	}
+
+	//! @brief	The text the game set on an active object (its "SysFontText" child).
+	public static string Text(string name)
+	{
+		return ScreenText.FindActive(name).GetComponentInChildren<SysFontText>().Text;
+	}
+
+	//! @brief	Taps the on/off button of a Setting row (Banner, Camera, Tutorial, Restore).
+	public void TapRow(string row)
+	{
+		Host.TapAt(ScreenText.ScreenPoint(Utility.SearchChild(ScreenText.FindActive(row), "Btn_OnOff")));
+		Run("wait 0.2");
 	}
 
 	public void Dispose()

@@ -5,7 +5,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-//! @brief	The whale world (issue 3): a stage's whales, the photo's ranks and coverage, effects on bones, the sea's waves.
+//! @brief	The whale world (issue 3): a stage's whales, the photo's ranks and coverage, effects on bones.
 //!			Whales are the host's models brought in by the game's WhalePlayer; a default save keeps the Stage's own whales in the tutorial.
 public class WorldTests
 {
@@ -170,21 +170,6 @@ public class WorldTests
 			Assert.False(made.m_Loop);
 			w.Run("wait 3");
 			Assert.Null(spray());
-		}
-	}
-
-	[Fact]
-	public void TheSeaWavesChangeTheirMapsAsTimeGoesOn()
-	{
-		using (World w = new World("Stage")) {
-			w.Run("wait 0.1");
-			Material sea = GameObject.Find("Sea").GetComponent<MeshRenderer>().material;
-			Texture2D fresnel = (Texture2D)sea.GetTexture("_FresnelMap");
-			Texture2D highlight = (Texture2D)sea.GetTexture("_HighlightMap");
-			Color[] f0 = fresnel.GetPixels(), h0 = highlight.GetPixels();
-			w.Run("wait 1");
-			Assert.NotEqual(f0, fresnel.GetPixels());
-			Assert.NotEqual(h0, highlight.GetPixels());
 		}
 	}
 }

@@ -7,11 +7,9 @@ public static class AppDriverTracker
 {
 	public const int MODE_PROMOTION = 1, MODE_GYRO = 2;
 
-	public static int SiteID { get; private set; }
+	public static void setup(int siteId, string siteKey, AndroidJavaObject option) {}
 
-	public static void setup(int siteId, string siteKey, AndroidJavaObject option) { SiteID = siteId; }
-
-	public static void openOfferWall(int mediaId, string identifier) { AppDriver.Android.OfferWall.Open(mediaId, identifier); }
+	public static void openOfferWall(int mediaId, string identifier) { AppDriver.Android.OfferWall.Open(identifier); }
 }
 
 namespace AppDriver.Android
@@ -20,12 +18,11 @@ namespace AppDriver.Android
 	public static class OfferWall
 	{
 		public static bool IsOpen { get; private set; }
-		public static string Identifier { get; private set; }
 
-		internal static void Open(int mediaId, string identifier) { IsOpen = true; Identifier = identifier; Debug.Log("AppDriver: offer wall open for " + identifier); }
+		internal static void Open(string identifier) { IsOpen = true; Debug.Log("AppDriver: offer wall open for " + identifier); }
 		//! @brief	host: the user closes the offer wall
 		public static void Close() { IsOpen = false; }
 
-		internal static void Reset() { IsOpen = false; Identifier = null; }
+		internal static void Reset() { IsOpen = false; }
 	}
 }

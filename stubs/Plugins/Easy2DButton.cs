@@ -1,15 +1,13 @@
 // Stand-in for the Easy2D sprite/button plug-in's button (Easy2DButton): a plain replacement written from the game's calls.
 // IsClick is true once, in the frame a press that began on the button is released on it. The button's box is its
-// BoxCollider, else m_Size around its origin, projected to the screen through m_GUICamera (else the first enabled
-// camera whose culling mask holds the button's layer).
+// BoxCollider, projected to the screen through m_GUICamera (else the first enabled camera whose culling mask holds
+// the button's layer).
 using UnityEngine;
 
 public class Easy2DButton : MonoBehaviour
 {
 	//! @brief	camera that shows the button (null: the camera that renders its layer)
 	public Camera m_GUICamera;
-	//! @brief	touch area in local units, centred on the origin, used when there is no BoxCollider
-	public Vector2 m_Size = Vector2.one;
 	//! @brief	sprite name last given
 	public string m_SpriteName;
 
@@ -45,13 +43,12 @@ public class Easy2DButton : MonoBehaviour
 	}
 
 	//! @brief	whether a screen point lies in the button's box as seen by its camera
-	public bool HitTest(Vector3 pos)
+	private bool HitTest(Vector3 pos)
 	{
 		Camera cam = null != m_GUICamera ? m_GUICamera : FindCamera();
 		if (null == cam) return false;
-		Vector3 center = Vector3.zero, size = new Vector3(m_Size.x, m_Size.y, 0f);
 		BoxCollider box = GetComponent<BoxCollider>();
-		if (null != box) { center = box.center; size = box.size; }
+		Vector3 center = box.center, size = box.size;
 		float x0 = float.MaxValue, y0 = float.MaxValue, x1 = float.MinValue, y1 = float.MinValue;
 		for (int i = 0; i < 8; i++) {
 			Vector3 corner = center + new Vector3(((i & 1) - 0.5f) * size.x, (((i >> 1) & 1) - 0.5f) * size.y, (((i >> 2) & 1) - 0.5f) * size.z);

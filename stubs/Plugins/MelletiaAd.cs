@@ -20,18 +20,13 @@ public class MelletiaAdConf
 
 public class MelletiaAd : MonoBehaviour
 {
-	public static int AppliID { get; private set; }
-	//! @brief	the screen the game last reported (for click statistics)
-	public static string ClickState { get; private set; }
-
 	public bool IsShown { get; private set; }
-	public Rect BannerRect { get; private set; }
+	private Rect m_BannerRect;
 	private int m_PosType;
 	private int m_Height = 100;
-	private bool m_Jump = true;
 
-	public static void SetMelletiaUID(int uid) { AppliID = uid; }
-	public static void SetClickState(string state) { ClickState = state; }
+	public static void SetMelletiaUID(int uid) {}
+	public static void SetClickState(string state) {}
 	public static void MoreClickURL() { Application.OpenURL("http://company.example/"); }
 
 	//! @brief	posType: MelletiaBannerView.ePosType (0..2 top left/center/right, 3..5 bottom)
@@ -46,7 +41,7 @@ public class MelletiaAd : MonoBehaviour
 	public void Hide() { IsShown = false; }
 	public bool Exec() { return true; }
 	public bool IsBannerClick() { return false; }
-	public void BannerJump(bool jump) { m_Jump = jump; }
+	public void BannerJump(bool jump) {}
 
 	//! @brief	the banner's place on screen: 320x50 scaled to its height, at its corner or centre
 	public void CalcRect(int orientation)
@@ -54,12 +49,12 @@ public class MelletiaAd : MonoBehaviour
 		float w = m_Height * 320f / 50f;
 		int col = m_PosType % 3;
 		float x = 0 == col ? 0f : (1 == col ? (Screen.width - w) * 0.5f : Screen.width - w);
-		BannerRect = new Rect(x, m_PosType < 3 ? 0f : Screen.height - m_Height, w, m_Height);
+		m_BannerRect = new Rect(x, m_PosType < 3 ? 0f : Screen.height - m_Height, w, m_Height);
 	}
 
 	public void Draw()
 	{
-		if (IsShown) GUI.Label(BannerRect, "MelletiaAd banner");
+		if (IsShown) GUI.Label(m_BannerRect, "MelletiaAd banner");
 	}
 
 	public MelletiaAdConf.AdType GetAdTypeFirst() { return MelletiaAdConf.g_AdList[0]; }
@@ -69,6 +64,4 @@ public class MelletiaAd : MonoBehaviour
 		idx = (idx + 1) % MelletiaAdConf.g_AdList.Length;
 		return MelletiaAdConf.g_AdList[idx];
 	}
-
-	internal static void Reset() { AppliID = 0; ClickState = null; }
 }

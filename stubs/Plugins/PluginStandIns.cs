@@ -8,7 +8,6 @@ public static class PluginStandIns
 		AppStore.Reset();
 		TapjoyPlugin.Reset();
 		AndroidAdMob.Reset();
-		MelletiaAd.Reset();
 		AppDriver.Android.OfferWall.Reset();
 		AdServer.Reset();
 	}

@@ -15,25 +15,24 @@ public class TapjoyPlugin : MonoBehaviour
 
 	//! @brief	host/test: the user's point balance
 	public static int Points { get; set; }
-	public static bool IsConnected { get; private set; }
 	public static bool IsOfferWallOpen { get; private set; }
 
 	private static readonly List<Action> s_Queue = new List<Action>();
 	private static TapjoyPlugin s_Receiver;
 
-	public static void RequestTapjoyConnect(string appId, string secretKey, Dictionary<string, object> flags) { IsConnected = true; }
+	public static void RequestTapjoyConnect(string appId, string secretKey, Dictionary<string, object> flags) {}
 	public static void ActionComplete(string actionId) {}
 
 	public static void GetTapPoints()
 	{
 		int points = Points;
-		Post(() => { if (IsConnected) { if (null != getTapPointsSucceeded) getTapPointsSucceeded(points); } else if (null != getTapPointsFailed) getTapPointsFailed(); });
+		Post(() => { if (null != getTapPointsSucceeded) getTapPointsSucceeded(points); });
 	}
 
 	public static void SpendTapPoints(int points)
 	{
 		Post(() => {
-			if (IsConnected && 0 < points && points <= Points) {
+			if (0 < points && points <= Points) {
 				Points -= points;
 				if (null != spendTapPointsSucceeded) spendTapPointsSucceeded(Points);
 			}
@@ -44,8 +43,8 @@ public class TapjoyPlugin : MonoBehaviour
 	//! @brief	host/test: the user earns points (as the SDK's award call)
 	public static void AwardTapPoints(int points)
 	{
-		if (IsConnected) Points += points;
-		Post(() => { if (IsConnected) { if (null != awardTapPointsSucceeded) awardTapPointsSucceeded(); } else if (null != awardTapPointsFailed) awardTapPointsFailed(); });
+		Points += points;
+		Post(() => { if (null != awardTapPointsSucceeded) awardTapPointsSucceeded(); });
 	}
 
 	public static void ShowOffers()
@@ -82,7 +81,7 @@ public class TapjoyPlugin : MonoBehaviour
 
 	internal static void Reset()
 	{
-		Points = 0; IsConnected = IsOfferWallOpen = false;
+		Points = 0; IsOfferWallOpen = false;
 		s_Queue.Clear();
 		s_Receiver = null;
 		viewOpened = viewClosed = null; getTapPointsSucceeded = spendTapPointsSucceeded = null;

@@ -18,7 +18,6 @@ namespace UnityEngine
 				Engine.EnabledChanged(this);
 			}
 		}
-		public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; } }
 
 		//! @brief	Per-frame hook for engine parts: every enabled Behaviour of a live active object, after Update and coroutines.
 		protected internal virtual void EngineUpdate(float deltaTime) { }

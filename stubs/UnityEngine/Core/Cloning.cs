@@ -6,22 +6,14 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	//! @brief	Copies a GameObject tree with its components and fields; references into the tree point at the copies.
+	//! @brief	Copies a GameObject tree (the game instantiates only GameObjects) with its components and fields; references into the tree point at the copies.
 	internal static class Cloning
 	{
 		static readonly Dictionary<Type, FieldInfo[]> s_Fields = new Dictionary<Type, FieldInfo[]>();
 
 		internal static Object Instantiate(Object original, bool place, Vector3 position, Quaternion rotation)
 		{
-			if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original as GameObject;
-			if (src == null && original is Component) src = ((Component)original).gameObject;
-			if (src == null) {
-				Object copy = original.CloneShallow();
-				copy.name = original.name + "(Clone)";
-				copy.OnCloned(original);
-				return copy;
-			}
+			GameObject src = (GameObject)original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			List<Component> sources = new List<Component>();
 			GameObject root = CloneTree(src, null, map, sources);
@@ -33,7 +25,7 @@ namespace UnityEngine
 			}
 			foreach (Component c in sources) ((Component)map[c]).OnCloned(c);
 			foreach (GameObject go in Engine.Subtree(root)) if (go.IsRunning) Engine.Wake(go);
-			return map[original];
+			return root;
 		}
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map, List<Component> sources)

@@ -1,39 +1,22 @@
-// Stand-in for the Unity engine's Coroutine, YieldInstruction, WaitForEndOfFrame, WaitForSeconds (UnityEngine): a plain replacement written from the game's calls.
+// Stand-in for the Unity engine's Coroutine and WaitForEndOfFrame (UnityEngine): a plain replacement written from the game's calls.
 using System;
 using System.Collections;
 
 namespace UnityEngine
 {
-	//! @brief	A yielded object implementing this keeps its coroutine waiting while IsWaiting is true (WWW does).
-	public interface IEngineWait
-	{
-		bool IsWaiting { get; }
-	}
-
-	public class YieldInstruction { }
-
 	//! @brief	Resumes the coroutine at the end of the frame (after OnGUI).
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForEndOfFrame { }
 
-	//! @brief	Resumes the coroutine once the (scaled) time has gone by.
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal readonly float m_Seconds;
-		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
-	}
-
-	//! @brief	A running coroutine; yielding it waits for it to finish.
-	public sealed class Coroutine : YieldInstruction
+	//! @brief	A running coroutine: anything else yielded (null, 0, a WWW, which is done at once) resumes it in the next frame.
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour m_Owner;
-		internal readonly string m_Name;
 		readonly IEnumerator m_Routine;
 		internal bool m_Done;
 		object m_Wait;
 		int m_Frame;
-		double m_Until;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string name) { m_Owner = owner; m_Routine = routine; m_Name = name; }
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { m_Owner = owner; m_Routine = routine; }
 
 		internal bool WaitsEndOfFrame { get { return m_Wait is WaitForEndOfFrame; } }
 
@@ -46,20 +29,9 @@ namespace UnityEngine
 			if (!more) { m_Done = true; return; }
 			m_Wait = m_Routine.Current;
 			m_Frame = Engine.s_InStep ? Time.frameCount : Time.frameCount - 1;
-			WaitForSeconds w = m_Wait as WaitForSeconds;
-			if (w != null) m_Until = Time.s_Time + w.m_Seconds;
 		}
 
 		//! @brief	May resume in the coroutine pass after Update (not in the frame it yielded).
-		internal bool Ready()
-		{
-			if (m_Done || WaitsEndOfFrame || m_Frame >= Time.frameCount) return false;
-			if (m_Wait is WaitForSeconds) return Time.s_Time >= m_Until;
-			Coroutine c = m_Wait as Coroutine;
-			if (c != null) return c.m_Done;
-			IEngineWait w = m_Wait as IEngineWait;
-			if (w != null) return !w.IsWaiting;
-			return true;
-		}
+		internal bool Ready() { return !m_Done && !WaitsEndOfFrame && m_Frame < Time.frameCount; }
 	}
 }

@@ -16,13 +16,11 @@ namespace UnityEngine
 		public static Action<string> LogSink = Console.WriteLine;
 		public static event Action<string> SceneLoaded;
 		public static string CurrentScene { get; private set; }
-		//! @brief	Other stand-in parts with static state register here (e.g. from their static constructor) to be cleared by Reset.
-		internal static event Action Resetting;
 
 		internal static readonly List<GameObject> s_Objects = new List<GameObject>();
 		internal static readonly List<Behaviour> s_Behaviours = new List<Behaviour>();
 		static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
-		static readonly List<KeyValuePair<Object, double>> s_Destroys = new List<KeyValuePair<Object, double>>();
+		static readonly List<Object> s_Destroys = new List<Object>();
 		internal static int s_AssetScope, s_Defer;
 		internal static string s_PendingLevel;
 		//! @brief	True inside Step; host calls between frames belong to the frame before.
@@ -53,20 +51,14 @@ namespace UnityEngine
 			Screen.Reset();
 			Application.Reset();
 			SystemInfo.Reset();
-			if (Resetting != null) Resetting();
 		}
 
-		//! @brief	Marks a tree as an asset (prefab): no messages, not found, kept through scene loads; Instantiate gives live copies.
-		public static GameObject MakeAsset(GameObject root)
-		{
-			root.m_Asset = true;
-			return root;
-		}
-		//! @brief	Builds a prefab: every GameObject made inside 'build' is an asset from its creation, so AddComponent sends no Awake.
+		//! @brief	Builds a prefab: every GameObject made inside 'build' is an asset from its creation (no messages, not found,
+		//!			kept through scene loads, so AddComponent sends no Awake); Instantiate gives live copies.
 		public static GameObject MakeAsset(Func<GameObject> build)
 		{
 			s_AssetScope++;
-			try { return MakeAsset(build()); }
+			try { return build(); }
 			finally { s_AssetScope--; }
 		}
 
@@ -134,7 +126,6 @@ namespace UnityEngine
 				s_PendingLevel = null;
 				LoadScene(level);
 			}
-			Input.EndFrame();
 			Time.Advance();
 			s_Coroutines.RemoveAll(co => co.m_Done);
 			s_Behaviours.RemoveAll(b => b.m_Destroyed);
@@ -182,7 +173,7 @@ namespace UnityEngine
 			foreach (Component c in go.m_Components.ToArray()) {
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null) continue;
-				StopCoroutines(mb, null);
+				StopCoroutines(mb);
 				if (mb.m_OnEnabled) { mb.m_OnEnabled = false; mb.Send("OnDisable"); }
 			}
 		}
@@ -209,44 +200,35 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (routine == null) return null;
 			if (!owner.m_GameObject.IsRunning) {
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine(owner, routine, name);
+			Coroutine co = new Coroutine(owner, routine);
 			s_Coroutines.Add(co);
 			co.MoveNext();
 			return co;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
-			foreach (Coroutine co in s_Coroutines) {
-				if (ReferenceEquals(co.m_Owner, owner) && (name == null || co.m_Name == name)) co.m_Done = true;
-			}
+			foreach (Coroutine co in s_Coroutines) if (ReferenceEquals(co.m_Owner, owner)) co.m_Done = true;
 		}
 		static bool Alive(Coroutine co) { return !co.m_Owner.m_Destroyed && co.m_Owner.m_GameObject.IsRunning; }
 
 		// ---- destruction ----
 
-		internal static void QueueDestroy(Object obj, float delay)
+		internal static void QueueDestroy(Object obj)
 		{
-			if (Object.IsNull(obj)) return;
-			s_Destroys.Add(new KeyValuePair<Object, double>(obj, Time.s_Time + delay));
+			if (!Object.IsNull(obj)) s_Destroys.Add(obj);
 		}
-		//! @brief	Destroys what is due (and what their OnDestroy destroys in turn).
+		//! @brief	Destroys what was queued (and what their OnDestroy destroys in turn).
 		static void ProcessDestroys()
 		{
-			while (true) {
-				List<Object> due = new List<Object>();
-				for (int i = 0; i < s_Destroys.Count; i++) {
-					if (s_Destroys[i].Value > Time.s_Time + 1e-6) continue;
-					due.Add(s_Destroys[i].Key);
-					s_Destroys.RemoveAt(i--);
-				}
-				if (due.Count == 0) return;
+			while (s_Destroys.Count > 0) {
+				Object[] due = s_Destroys.ToArray();
+				s_Destroys.Clear();
 				foreach (Object o in due) DestroyNow(o);
 			}
 		}
@@ -260,7 +242,7 @@ namespace UnityEngine
 			else if (comp != null) {
 				MonoBehaviour mb = comp as MonoBehaviour;
 				if (mb != null) {
-					StopCoroutines(mb, null);
+					StopCoroutines(mb);
 					if (mb.m_OnEnabled) { mb.m_OnEnabled = false; mb.Send("OnDisable"); }
 					if (mb.m_Awoken) mb.Send("OnDestroy");
 				}
@@ -285,7 +267,7 @@ namespace UnityEngine
 				foreach (Component c in go.m_Components) {
 					c.m_Destroyed = true;
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb != null) StopCoroutines(mb, null);
+					if (mb != null) StopCoroutines(mb);
 				}
 				go.m_Destroyed = true;
 			}
@@ -295,7 +277,6 @@ namespace UnityEngine
 
 		internal static Object[] FindObjects(Type type)
 		{
-			if (!typeof(Object).IsAssignableFrom(type)) return new Object[0];
 			List<Object> found = new List<Object>();
 			foreach (GameObject go in s_Objects) {
 				if (go.m_Destroyed || !go.activeInHierarchy || go.IsAsset) continue;
@@ -308,13 +289,8 @@ namespace UnityEngine
 		}
 		internal static GameObject FindGameObject(string name)
 		{
-			bool rooted = name.StartsWith("/");
-			string[] parts = name.TrimStart('/').Split(new char[] { '/' }, 2);
 			foreach (GameObject go in s_Objects) {
-				if (go.m_Destroyed || go.name != parts[0] || !go.activeInHierarchy || go.IsAsset) continue;
-				if (rooted && go.m_Transform.m_Parent != null) continue;
-				Transform t = parts.Length > 1 ? go.m_Transform.Find(parts[1]) : go.m_Transform;
-				if (t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
+				if (!go.m_Destroyed && go.name == name && go.activeInHierarchy && !go.IsAsset) return go;
 			}
 			return null;
 		}

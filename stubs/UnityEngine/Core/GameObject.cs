@@ -37,8 +37,6 @@ namespace UnityEngine
 				return true;
 			}
 		}
-		//! @brief	Unity 4's obsolete flag: reads activeInHierarchy, writes through SetActive.
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
@@ -66,10 +64,9 @@ namespace UnityEngine
 			if (b != null) Engine.s_Behaviours.Add(b);
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type)
+		public T AddComponent<T>() where T : Component
 		{
-			Component c = (Component)Activator.CreateInstance(type, true);
+			T c = (T)Activator.CreateInstance(typeof(T), true);
 			Attach(c);
 			if (IsRunning) Engine.WakeOne(c);
 			return c;
@@ -86,12 +83,6 @@ namespace UnityEngine
 			foreach (Component c in m_Components) if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
 			return null;
 		}
-		public T[] GetComponents<T>() where T : Component
-		{
-			List<T> list = new List<T>();
-			foreach (Component c in m_Components) if (!c.m_Destroyed && c is T) list.Add((T)c);
-			return list.ToArray();
-		}
 
 		//! @brief	Depth first over this object and its children, active objects only.
 		public Component GetComponentInChildren(Type type)
@@ -107,23 +98,21 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponentInChildren<T>() where T : Component { return GetComponentInChildren(typeof(T)) as T; }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : Component
+		//! @brief	This object and all below it that are active.
+		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			List<T> list = new List<T>();
 			foreach (GameObject go in Engine.Subtree(this)) {
-				if (!includeInactive && !go.activeInHierarchy) continue;
+				if (!go.activeInHierarchy) continue;
 				foreach (Component c in go.m_Components) if (!c.m_Destroyed && c is T) list.Add((T)c);
 			}
 			return list.ToArray();
 		}
 
-		//! @brief	First live active object of that name ("a/b" paths go down the hierarchy, a leading '/' means a root).
+		//! @brief	First live active object of that name.
 		public static GameObject Find(string name) { return Engine.FindGameObject(name); }
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 	}
 }

@@ -9,6 +9,5 @@ namespace UnityEngine
 		static readonly string[] g_Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "", "", "", "GUI", "Whale" };
 
 		public static int NameToLayer(string layerName) { return Array.IndexOf(g_Names, layerName); }
-		public static string LayerToName(int layer) { return layer >= 0 && layer < g_Names.Length ? g_Names[layer] : ""; }
 	}
 }

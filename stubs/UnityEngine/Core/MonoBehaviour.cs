@@ -12,23 +12,13 @@ namespace UnityEngine
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_Messages = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 		internal bool m_Awoken, m_Started, m_OnEnabled;
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = FindMethod(GetType(), methodName, -1);
-			if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) {
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
-			IEnumerator routine;
-			try { routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }); }
-			catch (TargetInvocationException e) { Engine.LogException(e.InnerException); return null; }
-			return Engine.StartCoroutine(this, routine, methodName);
+			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
 		}
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
-		public static void print(object message) { Debug.Log(message); }
 
 		//! @brief	Method declared on the script's own classes (public or private), with 'args' parameters (-1: 0 or 1).
 		static MethodInfo FindMethod(Type type, string name, int args)
@@ -43,7 +33,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal bool HasMessage(string message) { return GetMessage(message) != null; }
 		MethodInfo GetMessage(string message)
 		{
 			Dictionary<string, MethodInfo> table;
@@ -58,11 +47,8 @@ namespace UnityEngine
 		{
 			MethodInfo m = GetMessage(message);
 			if (m == null) return;
-			object ret;
-			try { ret = m.Invoke(this, null); }
-			catch (TargetInvocationException e) { Engine.LogException(e.InnerException); return; }
-			IEnumerator routine = ret as IEnumerator;
-			if (routine != null) Engine.StartCoroutine(this, routine, message);
+			try { m.Invoke(this, null); }
+			catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
 		}
 	}
 }

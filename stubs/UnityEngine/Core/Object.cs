@@ -9,23 +9,15 @@ namespace UnityEngine
 	{
 		internal static int s_NextID;
 		string m_Name = "";
-		int m_ID = ++s_NextID;
+		readonly int m_ID = ++s_NextID;
 		internal bool m_Destroyed;
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }
 		public int GetInstanceID() { return m_ID; }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-		//! @brief	Called on every cloned component/asset after its fields were copied (override to deep-copy own containers).
+		//! @brief	Called on every cloned component after its fields were copied (override to deep-copy own containers).
 		protected internal virtual void OnCloned(Object source) { }
-
-		internal Object CloneShallow()
-		{
-			Object copy = (Object)MemberwiseClone();
-			copy.m_ID = ++s_NextID;
-			copy.m_Destroyed = false;
-			return copy;
-		}
 
 		internal static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_Destroyed; }
 		public static bool operator ==(Object a, Object b)
@@ -39,9 +31,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Cloning.Instantiate(original, false, Vector3.zero, Quaternion.identity); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloning.Instantiate(original, true, position, rotation); }
-		public static void Destroy(Object obj) { Engine.QueueDestroy(obj, 0f); }
-		public static void Destroy(Object obj, float t) { Engine.QueueDestroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
+		public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
 
 		//! @brief	Keeps the root of the target's tree through scene loads.
 		public static void DontDestroyOnLoad(Object target)

@@ -19,8 +19,6 @@ namespace UnityEngine
 				Engine.s_AssetScope++;
 				try { o = build(); }
 				finally { Engine.s_AssetScope--; }
-				GameObject go = o as GameObject;
-				if (go != null) Engine.MakeAsset(go);
 				s_Cache[path] = o;
 			}
 			return !Object.IsNull(o) && type.IsInstanceOfType(o) ? o : null;

@@ -21,18 +21,18 @@ namespace UnityEngine
 		//! @brief	Enumerates the children (a copy, so the loop may reparent them).
 		public IEnumerator GetEnumerator() { return new List<Transform>(m_Children).GetEnumerator(); }
 
-		public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p, bool worldPositionStays = true)
+		//! @brief	Reparents keeping the world position, rotation and scale.
+		public Transform parent
 		{
-			if (ReferenceEquals(p, m_Parent)) return;
-			for (Transform t = p; t != null; t = t.m_Parent) {
-				if (ReferenceEquals(t, this)) { Debug.LogError("Cannot parent " + name + " under itself"); return; }
-			}
+			get { return m_Parent; }
+			set { if (!ReferenceEquals(value, m_Parent)) SetParent(value); }
+		}
+		void SetParent(Transform p)
+		{
 			Vector3 pos = position, scale = lossyScale;
 			Quaternion rot = rotation;
 			Engine.ChangeHierarchy(m_GameObject, () => {
 				SetParentRaw(p);
-				if (!worldPositionStays) return;
 				position = pos;
 				rotation = rot;
 				if (p == null) { m_LocalScale = scale; return; }
@@ -91,56 +91,27 @@ namespace UnityEngine
 
 		public Vector3 TransformPoint(Vector3 p) { return localToWorldMatrix.MultiplyPoint3x4(p); }
 		public Vector3 InverseTransformPoint(Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4(p); }
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-		{
-			Quaternion q = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * q;
-			else rotation = q * rotation;
-		}
-		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) { Rotate(new Vector3(x, y, z), relativeTo); }
-		public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
+		//! @brief	Euler angles about the object's own axes.
+		public void Rotate(float x, float y, float z) { m_LocalRotation = m_LocalRotation * Quaternion.Euler(x, y, z); }
+		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * q;
 			else rotation = q * rotation;
 		}
-		public void Translate(Vector3 translation, Space relativeTo = Space.Self)
-		{
-			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-		}
-		public void Translate(float x, float y, float z, Space relativeTo = Space.Self) { Translate(new Vector3(x, y, z), relativeTo); }
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+		public void LookAt(Vector3 worldPosition)
 		{
 			Vector3 dir = worldPosition - position;
-			if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, worldUp);
+			if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, Vector3.up);
 		}
-		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
 
-		public int childCount { get { return m_Children.Count; } }
-		public Transform GetChild(int index) { return m_Children[index]; }
-		//! @brief	Child by name, or a path of names separated by '/' (inactive children too).
-		public Transform Find(string path)
+		//! @brief	Direct child by name (inactive children too).
+		public Transform Find(string name)
 		{
-			Transform t = this;
-			foreach (string part in path.Split('/')) {
-				Transform next = null;
-				foreach (Transform c in t.m_Children) if (c.name == part) { next = c; break; }
-				if (next == null) return null;
-				t = next;
-			}
-			return t;
+			foreach (Transform c in m_Children) if (c.name == name) return c;
+			return null;
 		}
 		public Transform root { get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
-		public void DetachChildren() { foreach (Transform c in new List<Transform>(m_Children)) c.parent = null; }
-		public bool IsChildOf(Transform p)
-		{
-			for (Transform t = this; t != null; t = t.m_Parent) if (ReferenceEquals(t, p)) return true;
-			return false;
-		}
 	}
 }

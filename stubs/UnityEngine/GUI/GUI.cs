@@ -12,9 +12,7 @@ namespace UnityEngine
 		public string kind;		// Label, Button, RepeatButton, TextArea, Texture
 		public string text;		// label text, or the texture's name
 		public Rect rect;		// the place given to GUI.*; zero for GUILayout items (no layout is worked out)
-		public Texture texture;
 		public Color color;
-		public int depth;
 		public override string ToString() { return kind + " \"" + text + "\"" + (rect.width > 0f ? " at " + rect : "") + (color.a < 1f ? " alpha " + color.a.ToString("0.00") : ""); }
 	}
 
@@ -25,6 +23,7 @@ namespace UnityEngine
 		static int s_PendingIndex, s_PressIndex, s_PressSeen;
 
 		public static Color color = Color.white;
+		//! Set by the game; nothing is layered here.
 		public static int depth;
 		public static GUISkin skin = new GUISkin();
 
@@ -52,21 +51,19 @@ namespace UnityEngine
 			depth = 0;
 		}
 
-		internal static GUIItem Add(string kind, string text, Rect rect, Texture texture)
+		internal static void Add(string kind, string text, Rect rect)
 		{
-			GUIItem item = new GUIItem { kind = kind, text = text, rect = rect, texture = texture, color = color, depth = depth };
-			s_Items.Add(item);
-			return item;
+			s_Items.Add(new GUIItem { kind = kind, text = text, rect = rect, color = color });
 		}
 
 		internal static bool Press(string kind, string text)
 		{
-			Add(kind, text, new Rect(), null);
+			Add(kind, text, new Rect());
 			return null != s_Press && text == s_Press && s_PressSeen++ == s_PressIndex;
 		}
 
-		public static void Label(Rect position, string text) { Add("Label", text, position, null); }
+		public static void Label(Rect position, string text) { Add("Label", text, position); }
 
-		public static void DrawTexture(Rect position, Texture image) { Add("Texture", null != image ? image.name : null, position, image); }
+		public static void DrawTexture(Rect position, Texture image) { Add("Texture", null != image ? image.name : null, position); }
 	}
 }

@@ -4,17 +4,13 @@ using System;
 
 namespace UnityEngine
 {
-	public sealed class GUILayoutOption
-	{
-		public readonly string name;
-		public readonly float value;
-		internal GUILayoutOption(string name, float value) { this.name = name; this.value = value; }
-	}
+	//! Sizes are not kept: no layout is worked out.
+	public sealed class GUILayoutOption { }
 
 	public static class GUILayout
 	{
-		public static GUILayoutOption Width(float width) { return new GUILayoutOption("Width", width); }
-		public static GUILayoutOption Height(float height) { return new GUILayoutOption("Height", height); }
+		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
+		public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
 
 		public static void BeginArea(Rect screenRect) {}
 		public static void EndArea() {}
@@ -27,7 +23,7 @@ namespace UnityEngine
 
 		public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Press("Button", text); }
 		public static bool RepeatButton(string text, params GUILayoutOption[] options) { return GUI.Press("RepeatButton", text); }
-		public static void Label(string text, params GUILayoutOption[] options) { GUI.Add("Label", text, new Rect(), null); }
-		public static string TextArea(string text, params GUILayoutOption[] options) { GUI.Add("TextArea", text, new Rect(), null); return text; }
+		public static void Label(string text, params GUILayoutOption[] options) { GUI.Add("Label", text, new Rect()); }
+		public static string TextArea(string text, params GUILayoutOption[] options) { GUI.Add("TextArea", text, new Rect()); return text; }
 	}
 }

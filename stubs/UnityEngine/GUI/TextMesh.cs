@@ -2,9 +2,9 @@
 // game's calls; the text mesh keeps its text and layout for the host to print.
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperLeft }
 
-	public enum TextAlignment { Left, Center, Right }
+	public enum TextAlignment { Left }
 
 	public class TextMesh : Component
 	{

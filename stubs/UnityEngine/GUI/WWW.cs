@@ -1,47 +1,42 @@
 // Stand-in for the Unity engine's WWW (UnityEngine): a plain replacement written from the game's calls.
 // An HTTP GET is answered only by a stand-in server the host mapped to the address's host name (WWW.HostMap);
-// any other address fails with an error, as with no network.
+// any other address fails with an error, as with no network. The answer is there at once: a coroutine yielding
+// the WWW goes on in the next frame.
 using System;
 using System.Collections.Generic;
 using System.Text;
 
 namespace UnityEngine
 {
-	public class WWW : IEngineWait
+	public class WWW
 	{
 		//! Host name -> stand-in server: gets the whole address, gives the body, or null for "404 Not Found".
 		public static readonly Dictionary<string, Func<Uri, byte[]>> HostMap = new Dictionary<string, Func<Uri, byte[]>>(StringComparer.OrdinalIgnoreCase);
 
-		public readonly string url;
+		readonly byte[] m_Bytes;
+
 		public string error { get; private set; }
-		public byte[] bytes { get; private set; }
-		public bool isDone { get; private set; }
-		public string text { get { return null == bytes ? string.Empty : Encoding.UTF8.GetString(bytes); } }
+		public string text { get { return null == m_Bytes ? string.Empty : Encoding.UTF8.GetString(m_Bytes); } }
 
 		//! The body read as an image (a new texture each time, as in the engine).
 		public Texture2D texture
 		{
 			get {
 				Texture2D tex = new Texture2D(2, 2);
-				if (null != bytes) tex.LoadImage(bytes);
+				if (null != m_Bytes) tex.LoadImage(m_Bytes);
 				return tex;
 			}
 		}
 
-		bool IEngineWait.IsWaiting { get { return !isDone; } }
-
 		public WWW(string url)
 		{
-			this.url = url;
-			Uri uri;
+			Uri uri = new Uri(url);
 			Func<Uri, byte[]> server;
-			if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) error = "Malformed URL: " + url;
-			else if (!HostMap.TryGetValue(uri.Host, out server)) error = "Could not resolve host: " + (uri.Host.Length > 0 ? uri.Host : url);
+			if (!HostMap.TryGetValue(uri.Host, out server)) error = "Could not resolve host: " + uri.Host;
 			else {
-				try { bytes = server(uri); } catch (Exception e) { error = "500 Internal Server Error: " + e.Message; }
-				if (null == bytes && null == error) error = "404 Not Found";
+				m_Bytes = server(uri);
+				if (null == m_Bytes) error = "404 Not Found";
 			}
-			isDone = true;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's AnimationCurve and Keyframe (UnityEngine): a plain replacement written from the game's calls (not from the engine maker's sources).
-// Cubic Hermite between keys, held at the end values outside the keys.
+// Keys have flat tangents: a smooth step (cubic Hermite) between keys, held at the end values outside the keys.
 using System;
 using System.Collections.Generic;
 
@@ -7,39 +7,22 @@ namespace UnityEngine
 {
 	public struct Keyframe
 	{
-		public float time, value, inTangent, outTangent;
+		public float time, value;
 
-		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = 0f; outTangent = 0f; }
-		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
+		public Keyframe(float time, float value) { this.time = time; this.value = value; }
 	}
 
 	[Serializable]
 	public class AnimationCurve
 	{
-		List<Keyframe> m_Keys = new List<Keyframe>();
+		readonly List<Keyframe> m_Keys;
 
-		public AnimationCurve() { }
-		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
-
-		//! copies; keys are kept sorted by time
-		public Keyframe[] keys
+		//! keys are kept sorted by time
+		public AnimationCurve(params Keyframe[] keys)
 		{
-			get { return m_Keys.ToArray(); }
-			set { m_Keys = new List<Keyframe>(value ?? new Keyframe[0]); m_Keys.Sort((a, b) => a.time.CompareTo(b.time)); }
+			m_Keys = new List<Keyframe>(keys);
+			m_Keys.Sort((a, b) => a.time.CompareTo(b.time));
 		}
-		public int length { get { return m_Keys.Count; } }
-		public Keyframe this[int index] { get { return m_Keys[index]; } }
-
-		//! returns the new key's index, or -1 when a key already sits at that time
-		public int AddKey(Keyframe key)
-		{
-			int i = 0;
-			while (i < m_Keys.Count && m_Keys[i].time < key.time) i++;
-			if (i < m_Keys.Count && m_Keys[i].time == key.time) return -1;
-			m_Keys.Insert(i, key);
-			return i;
-		}
-		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
 
 		public float Evaluate(float time)
 		{
@@ -50,25 +33,9 @@ namespace UnityEngine
 			int i = 1;
 			while (m_Keys[i].time < time) i++;
 			Keyframe k0 = m_Keys[i - 1], k1 = m_Keys[i];
-			float dt = k1.time - k0.time;
-			if (dt <= 0f) return k1.value;
-			// an infinite tangent means a step: hold the left value
-			if (float.IsInfinity(k0.outTangent) || float.IsInfinity(k1.inTangent)) return k0.value;
-			float t = (time - k0.time) / dt, t2 = t * t, t3 = t2 * t;
-			float h00 = 2f * t3 - 3f * t2 + 1f, h10 = t3 - 2f * t2 + t, h01 = -2f * t3 + 3f * t2, h11 = t3 - t2;
-			return h00 * k0.value + h10 * dt * k0.outTangent + h01 * k1.value + h11 * dt * k1.inTangent;
-		}
-
-		//! straight line from (timeStart, valueStart) to (timeEnd, valueEnd)
-		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			float s = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, s), new Keyframe(timeEnd, valueEnd, s, 0f));
-		}
-		//! flat tangents at both ends
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+			float t = (time - k0.time) / (k1.time - k0.time);
+			float h01 = t * t * (3f - 2f * t);
+			return k0.value + (k1.value - k0.value) * h01;
 		}
 	}
 }

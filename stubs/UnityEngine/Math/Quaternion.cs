@@ -33,8 +33,6 @@ namespace UnityEngine
 				v.z + q.w * tz + (q.x * ty - q.y * tx));
 		}
 
-		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
 
 		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
@@ -83,7 +81,6 @@ namespace UnityEngine
 				else { ey = Math.Atan2(-m20, m00); ez = 0.0; }
 				return new Vector3(Wrap360(ex), Wrap360(ey), Wrap360(ez));
 			}
-			set { this = Euler(value); }
 		}
 		static float Wrap360(double rad)
 		{
@@ -132,22 +129,6 @@ namespace UnityEngine
 				q = new Quaternion((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s);
 			}
 			return Normalize(q);
-		}
-
-		//! spherical interpolation along the shorter arc, t clamped to [0,1]
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			float d = Dot(a, b);
-			if (d < 0f) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
-			double ka, kb;
-			if (d > 0.9995f) { ka = 1.0 - t; kb = t; }
-			else
-			{
-				double th = Math.Acos(d), s = Math.Sin(th);
-				ka = Math.Sin((1.0 - t) * th) / s; kb = Math.Sin(t * th) / s;
-			}
-			return Normalize(new Quaternion((float)(a.x * ka + b.x * kb), (float)(a.y * ka + b.y * kb), (float)(a.z * ka + b.z * kb), (float)(a.w * ka + b.w * kb)));
 		}
 
 		static Quaternion Normalize(Quaternion q)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	//! @brief	A named motion with a length; it moves nothing here (no curves).
@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		//! @brief	Seconds (host: set it when building a placeholder clip).
 		public float length;
-		public float frameRate = 30f;
 		public WrapMode wrapMode;
 	}
 
@@ -24,7 +23,6 @@ namespace UnityEngine
 		//! @brief	Seconds played; a looping clip's time runs on past its length (normalizedTime above 1).
 		public float time;
 		public float speed = 1f;
-		public float weight;
 		public bool enabled;
 		public WrapMode wrapMode;
 
@@ -35,7 +33,7 @@ namespace UnityEngine
 	}
 
 	//! @brief	Named clip states, one playing at a time, advanced every frame.
-	//!			Once (and Default, Clamp) stops at the end and rewinds; Loop and PingPong run on; ClampForever holds at the end, playing.
+	//!			Once (and Default) stops at the end and rewinds; Loop runs on.
 	public class Animation : Behaviour
 	{
 		//! @brief	The default clip (Play() and automatic play).
@@ -66,21 +64,15 @@ namespace UnityEngine
 
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
-		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s != null ? s.clip : null; }
-
-		public int GetClipCount() { return m_States.Count; }
-
 		//! @brief	Adds (or replaces) the state called newName playing clip.
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			if (clip == null) return;
 			AnimationState s = m_States.Find(o => o.name == newName);
 			if (s == null) { s = new AnimationState(); s.name = newName; m_States.Add(s); }
-			s.clip = clip; s.time = 0f; s.enabled = false; s.weight = 0f; s.speed = 1f;
+			s.clip = clip; s.time = 0f; s.enabled = false; s.speed = 1f;
 			s.wrapMode = clip.wrapMode != WrapMode.Default ? clip.wrapMode : m_WrapMode;
 		}
-
-		public void RemoveClip(string name) { m_States.RemoveAll(s => s.name == name); }
 
 		//! @brief	Plays the default clip.
 		public bool Play()
@@ -89,8 +81,6 @@ namespace UnityEngine
 			return clip != null && Play(clip.name);
 		}
 
-		public bool Play(PlayMode mode) { return Play(); }
-
 		//! @brief	Plays the named state from its current time, stopping the others; false when there is none.
 		public bool Play(string animation, PlayMode mode = PlayMode.StopSameLayer)
 		{
@@ -98,24 +88,17 @@ namespace UnityEngine
 			AnimationState s = this[animation];
 			if (s == null) return false;
 			foreach (AnimationState o in m_States) if (o != s) StopState(o);
-			s.enabled = true; s.weight = 1f;
+			s.enabled = true;
 			return true;
 		}
-
-		//! @brief	No blending here: switches at once.
-		public void CrossFade(string animation, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer) { Play(animation, mode); }
 
 		//! @brief	Stops and rewinds every state.
 		public void Stop() { m_Started = true; foreach (AnimationState s in m_States) StopState(s); }
 
-		public void Stop(string name) { m_Started = true; AnimationState s = this[name]; if (s != null) StopState(s); }
-
-		public void Rewind() { foreach (AnimationState s in m_States) s.time = 0f; }
-
 		//! @brief	Poses the model at the current times: nothing is animated here, so nothing to do.
 		public void Sample() { }
 
-		static void StopState(AnimationState s) { s.enabled = false; s.time = 0f; s.weight = 0f; }
+		static void StopState(AnimationState s) { s.enabled = false; s.time = 0f; }
 
 		protected internal override void EngineUpdate(float deltaTime)
 		{
@@ -126,18 +109,7 @@ namespace UnityEngine
 			foreach (AnimationState s in m_States) {
 				if (!s.enabled) continue;
 				s.time += deltaTime * s.speed;
-				float len = s.length;
-				switch (s.wrapMode) {
-				case WrapMode.Loop:
-				case WrapMode.PingPong:
-					break;
-				case WrapMode.ClampForever:
-					s.time = Mathf.Clamp(s.time, 0f, len);
-					break;
-				default:
-					if (s.time >= len || s.time < 0f) StopState(s);
-					break;
-				}
+				if (s.wrapMode != WrapMode.Loop && (s.time >= s.length || s.time < 0f)) StopState(s);
 			}
 		}
 

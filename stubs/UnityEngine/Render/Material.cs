@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static Shader Find(string name)
 		{
 			Shader s;
-			if (s_Shaders.TryGetValue(name, out s) && s != null) return s;
+			if (s_Shaders.TryGetValue(name, out s)) return s;
 			s = new Shader();
 			s.name = name;
 			s_Shaders[name] = s;
@@ -26,9 +26,9 @@ namespace UnityEngine
 	{
 		public Shader shader;
 		internal Renderer m_Owner;
-		Dictionary<string, object> m_Props = new Dictionary<string, object>();
+		readonly Dictionary<string, object> m_Props = new Dictionary<string, object>();
 
-		public Material(Shader shader) { this.shader = shader; name = ""; }
+		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source)
 		{
 			shader = source.shader;
@@ -37,31 +37,14 @@ namespace UnityEngine
 		}
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
 		T Get<T>(string key, T none) { object o; return m_Props.TryGetValue(key, out o) && o is T ? (T)o : none; }
 
-		public bool HasProperty(string name) { return m_Props.ContainsKey(name); }
 		public void SetColor(string name, Color value) { m_Props[name] = value; }
 		public Color GetColor(string name) { return Get(name, Color.white); }
 		public void SetFloat(string name, float value) { m_Props[name] = value; }
-		public float GetFloat(string name) { return Get(name, 0f); }
-		public void SetVector(string name, Vector4 value) { m_Props[name] = value; }
-		public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
 		public void SetTexture(string name, Texture value) { m_Props[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name, null); }
 		public void SetTextureOffset(string name, Vector2 value) { m_Props[name + "#offset"] = value; }
-		public Vector2 GetTextureOffset(string name) { return Get(name + "#offset", Vector2.zero); }
-		public void SetTextureScale(string name, Vector2 value) { m_Props[name + "#scale"] = value; }
-		public Vector2 GetTextureScale(string name) { return Get(name + "#scale", Vector2.one); }
-
-		protected internal override void OnCloned(Object source)
-		{
-			base.OnCloned(source);
-			m_Props = new Dictionary<string, object>(m_Props);
-			m_Owner = null;
-		}
 	}
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
+	public enum FogMode { ExponentialSquared = 3 }
 
 	//! @brief	Scene fog and ambient settings: kept, not drawn.
 	public static class RenderSettings

@@ -5,44 +5,32 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	//! @brief	Something a Camera draws: its materials and a box. The box is localBounds (in the object's own space, default a unit
-	//!			cube at the origin) carried by the transform, unless a fixed world box was set through bounds.
+	//!			cube at the origin) carried by the transform.
 	public class Renderer : Component
 	{
-		bool m_Enabled = true;
 		Material[] m_Materials = new Material[0];
-		Bounds m_LocalBounds = new Bounds(Vector3.zero, Vector3.one);
-		bool m_HasWorldBounds;
-		Bounds m_WorldBounds;
 
-		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
+		public bool enabled = true;
 
 		//! @brief	The model's box in the object's own space (host: set it to the placeholder's size).
-		public Bounds localBounds { get { return m_LocalBounds; } set { m_LocalBounds = value; m_HasWorldBounds = false; } }
+		public Bounds localBounds = new Bounds(Vector3.zero, Vector3.one);
 
-		//! @brief	World axis-aligned box; setting it fixes a world box that no longer follows the transform.
+		//! @brief	World axis-aligned box round the transformed corners of localBounds.
 		public Bounds bounds
 		{
 			get {
-				if (m_HasWorldBounds) return m_WorldBounds;
 				Transform t = transform;
-				Vector3 mn = m_LocalBounds.min, mx = m_LocalBounds.max;
+				Vector3 mn = localBounds.min, mx = localBounds.max;
 				Bounds b = new Bounds(t.TransformPoint(mn), Vector3.zero);
 				for (int i = 1; i < 8; i++) b.Encapsulate(t.TransformPoint(new Vector3((i & 1) != 0 ? mx.x : mn.x, (i & 2) != 0 ? mx.y : mn.y, (i & 4) != 0 ? mx.z : mn.z)));
 				return b;
 			}
-			set { m_WorldBounds = value; m_HasWorldBounds = true; }
 		}
 
 		public Material sharedMaterial
 		{
 			get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
 			set { if (m_Materials.Length == 0) m_Materials = new Material[1]; m_Materials[0] = value; }
-		}
-
-		public Material[] sharedMaterials
-		{
-			get { return (Material[])m_Materials.Clone(); }
-			set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; }
 		}
 
 		//! @brief	The first material, copied for this renderer on first use (like the engine).
@@ -56,7 +44,7 @@ namespace UnityEngine
 		public Material[] materials
 		{
 			get { for (int i = 0; i < m_Materials.Length; i++) Own(i); return (Material[])m_Materials.Clone(); }
-			set { sharedMaterials = value; }
+			set { m_Materials = (Material[])value.Clone(); }
 		}
 
 		Material Own(int i)

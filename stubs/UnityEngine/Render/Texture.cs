@@ -5,9 +5,9 @@ using BigGustave;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7 }
-	public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
-	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+	public enum RenderTextureFormat { ARGB32 = 0 }
+	public enum FilterMode { Bilinear = 1, Trilinear = 2 }
 	public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
 
 	//! @brief	Base of the textures: size and sampling settings.
@@ -16,8 +16,8 @@ namespace UnityEngine
 		public TextureWrapMode wrapMode;
 		public FilterMode filterMode = FilterMode.Bilinear;
 		public int anisoLevel = 1;
-		public abstract int width { get; set; }
-		public abstract int height { get; set; }
+		public abstract int width { get; }
+		public abstract int height { get; }
 	}
 
 	//! @brief	A pixel store (rows from the bottom), PNG through BigGustave.
@@ -31,16 +31,14 @@ namespace UnityEngine
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height, format, mipmap, false) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear)
 		{
-			m_Width = Math.Max(0, width); m_Height = Math.Max(0, height); m_Format = format;
-			m_Pixels = new Color[m_Width * m_Height];
-			name = "";
+			m_Width = width; m_Height = height; m_Format = format;
+			m_Pixels = new Color[width * height];
 		}
 
-		public override int width { get { return m_Width; } set { throw new InvalidOperationException("Texture2D.width is read-only"); } }
-		public override int height { get { return m_Height; } set { throw new InvalidOperationException("Texture2D.height is read-only"); } }
-		public TextureFormat format { get { return m_Format; } }
+		public override int width { get { return m_Width; } }
+		public override int height { get { return m_Height; } }
 
-		bool HasAlpha { get { return m_Format != TextureFormat.RGB24 && m_Format != TextureFormat.RGB565; } }
+		bool HasAlpha { get { return m_Format != TextureFormat.RGB24; } }
 
 		Color Store(Color c)
 		{
@@ -61,7 +59,6 @@ namespace UnityEngine
 
 		public Color GetPixel(int x, int y)
 		{
-			if (m_Pixels.Length == 0) return Color.clear;
 			Color c = m_Pixels[Index(x, y)];
 			if (!HasAlpha) c.a = 1f;
 			return c;
@@ -70,7 +67,6 @@ namespace UnityEngine
 		//! @brief	Filtered colour at normalized (u, v), texel centres at (i + 0.5) / size, edges by wrapMode.
 		public Color GetPixelBilinear(float u, float v)
 		{
-			if (m_Pixels.Length == 0) return Color.clear;
 			float fx = u * m_Width - 0.5f, fy = v * m_Height - 0.5f;
 			int x0 = (int)Math.Floor(fx), y0 = (int)Math.Floor(fy);
 			float tx = fx - x0, ty = fy - y0;
@@ -83,7 +79,7 @@ namespace UnityEngine
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
 
-		public void SetPixel(int x, int y, Color color) { if (m_Pixels.Length > 0) m_Pixels[Index(x, y)] = Store(color); }
+		public void SetPixel(int x, int y, Color color) { m_Pixels[Index(x, y)] = Store(color); }
 
 		public Color[] GetPixels()
 		{
@@ -94,14 +90,11 @@ namespace UnityEngine
 
 		public void SetPixels(Color[] colors)
 		{
-			if (colors == null || colors.Length != m_Pixels.Length) throw new ArgumentException("SetPixels: array size does not match the texture");
 			for (int i = 0; i < colors.Length; i++) m_Pixels[i] = Store(colors[i]);
 		}
 
 		//! @brief	Nothing to upload: the pixel store is what is drawn and read.
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
-		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 
 		//! @brief	Copies a rectangle (pixels, bottom-left origin) of RenderTexture.active, or of the screen when none is active
 		//!			(the screen is drawn first by Camera.RenderScreen), to (destX, destY) of this texture.
@@ -152,12 +145,6 @@ namespace UnityEngine
 			m_Width = w; m_Height = h; m_Pixels = px; m_Format = TextureFormat.ARGB32;
 			return true;
 		}
-
-		protected internal override void OnCloned(Object source)
-		{
-			base.OnCloned(source);
-			m_Pixels = (Color[])m_Pixels.Clone();
-		}
 	}
 
 	//! @brief	A camera target: a pixel store a Camera renders into and Texture2D.ReadPixels reads while it is active.
@@ -166,25 +153,17 @@ namespace UnityEngine
 		//! @brief	The texture Texture2D.ReadPixels reads; null means the screen.
 		public static RenderTexture active;
 
-		int m_Width, m_Height;
-		Color[] m_Pixels;
-		public int depth;
-		public RenderTextureFormat format;
+		readonly int m_Width, m_Height;
+		//! @brief	The pixels (rows from the bottom).
+		internal readonly Color[] Pixels;
 
-		public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default) { }
 		public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
 		{
-			m_Width = Math.Max(0, width); m_Height = Math.Max(0, height); this.depth = depth; this.format = format;
-			name = "";
+			m_Width = width; m_Height = height;
+			Pixels = new Color[width * height];
 		}
 
-		public override int width { get { return m_Width; } set { m_Width = Math.Max(0, value); } }
-		public override int height { get { return m_Height; } set { m_Height = Math.Max(0, value); } }
-
-		//! @brief	The pixels (rows from the bottom), made on first use at the current size.
-		public Color[] Pixels
-		{
-			get { if (m_Pixels == null || m_Pixels.Length != m_Width * m_Height) m_Pixels = new Color[m_Width * m_Height]; return m_Pixels; }
-		}
+		public override int width { get { return m_Width; } }
+		public override int height { get { return m_Height; } }
 	}
 }
