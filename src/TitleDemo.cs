@@ -164,7 +164,7 @@ public class TitleDemo : StateBehaviour
 			// Draws from one fewer than the count and skips past the previous index, so the same
 			// demo never repeats twice in a row; with -1 on the first pick every index can come
 			// up. Needs at least two prefabs.
-			int demo_idx = Random.Range( 0, Prefab_DemoAnime.Length-1 );
+			int demo_idx = Random.Range( Mathf.Min( m_Demo_Idx, 0 ), Prefab_DemoAnime.Length-1 );
 			if( m_Demo_Idx <= demo_idx ) demo_idx ++;
 			m_Demo_Idx = demo_idx;
 
