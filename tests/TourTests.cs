@@ -18,6 +18,19 @@ public class TourTests
 		return w;
 	}
 
+	//! @brief	A tour of that many photos, quit through Back into Save.
+	static World ToSave(int photos)
+	{
+		World w = ToStage();
+		SkipIntroAndTutorial(w);
+		for (int i = 0; i < photos; i++) {
+			w.Run("tap Btn_Shutter");
+			ResultAndOK(w);
+		}
+		w.Run("tap Btn_Back", "wait 0.5", "tap Btn_Yes", "wait 5");
+		return w;
+	}
+
 	//! @brief	The intro skipped by a tap and the tutorial's three pages read.
 	static void SkipIntroAndTutorial(World w)
 	{
@@ -160,13 +173,7 @@ public class TourTests
 	[Fact]
 	public void Save_KeepingTwoOfThree_LeavesTwoNamesInTheAlbumAndTwoFiles()
 	{
-		using (World w = ToStage()) {
-			SkipIntroAndTutorial(w);
-			for (int i = 0; i < 3; i++) {
-				w.Run("tap Btn_Shutter");
-				ResultAndOK(w);
-			}
-			w.Run("tap Btn_Back", "wait 0.5", "tap Btn_Yes", "wait 5");
+		using (World w = ToSave(3)) {
 			Assert.Equal("Save", Engine.CurrentScene);
 			// Checks on photos 1 and 2 (3 checked and unchecked), OK, Yes.
 			w.Run("tapat 256 459", "wait 0.2", "tapat 540 459", "wait 0.2", "tapat 824 459", "wait 0.2", "tapat 824 459", "wait 0.2");
@@ -244,13 +251,7 @@ public class TourTests
 	[Fact]
 	public void Save_PreviewCheckIsTheListCheck_AndConfirmNoDeletesNothing()
 	{
-		using (World w = ToStage()) {
-			SkipIntroAndTutorial(w);
-			for (int i = 0; i < 2; i++) {
-				w.Run("tap Btn_Shutter");
-				ResultAndOK(w);
-			}
-			w.Run("tap Btn_Back", "wait 0.5", "tap Btn_Yes", "wait 5");
+		using (World w = ToSave(2)) {
 			Easy2DButton listCheck = Utility.SearchChild(GameObject.Find("Pict02"), "Check").GetComponent<Easy2DButton>();
 			// Photo 2 in preview, its check there, then a tap elsewhere back to the list.
 			w.Run("tapat 426 405", "wait 1", "tapat 1051 500", "wait 0.2");
