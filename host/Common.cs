@@ -28,7 +28,7 @@ namespace Host
 
 		//! @brief	The effect prefabs in eWhaleEffect order, each root carrying the effect its name implies, with water-like settings
 		//!			(the effect classes' own defaults leave their curves empty, which draws every particle at size 0):
-		//!			splashes burst and fall within 1.5-2.5 s (the surface spray Spayhop loops until killed); blow and idle ripples loop until killed; dripping fades in 1.5-2.5 s.
+		//!			splashes burst and fall (gravity 9.8 per second) within 1.5-2.5 s (the surface spray Spayhop loops until killed); blow and idle ripples loop until killed; dripping fades in 1.5-2.5 s.
 		//!			JumpBodyA (EffectManage starts JumpBody through it) is the first stage with the second stage as its child.
 		static GameObject[] EffectPrefabs()
 		{
@@ -73,6 +73,7 @@ namespace Host
 						splash.m_LifeTimeMin = 1.5f;
 						splash.m_LifeTimeMax = 2.5f;
 						splash.m_DelayTimeMax = 0.3f;
+						splash.m_Gravity = 9.8f;
 						// The spray while a whale breaks the surface lasts until its end frame (EffectDB gives it one, e.g. spyhop 20-210).
 						splash.m_Loop = name == "Spayhop";
 					}
@@ -91,6 +92,7 @@ namespace Host
 			drip.m_BaseScale = 0.05f;
 			drip.m_LifeTimeMin = 1.5f;
 			drip.m_LifeTimeMax = 2.5f;
+			drip.m_Gravity = 9.8f;
 			drip.m_ScaleAnime = new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(1f, 0.3f));
 			drip.m_ColorAnime = Fade(1f);
 		}

@@ -300,6 +300,12 @@ public class EffectBlow : EffectBase {
 				// 生存時間を更新
 				info.m_LifeTimer += dt;
 
+				// ループ再生なら生成し直し
+				if(m_Loop && info.IsEnd())
+				{
+					info = CreateParticleInfo((float)cou / m_ParticleNum);
+				}
+
 				// 時間計算
 				time = Mathf.Clamp01(info.m_LifeTimer / info.m_LifeTime);
 

@@ -37,6 +37,12 @@ public class EffectDripping : EffectBase
 
 	public override bool IsEnd()
 	{
+		// 開始（Start）前は終わらない
+		if (m_ParticleInst == null)
+		{
+			return false;
+		}
+
 		foreach(ParticleInfo info in m_ParticleInst)
 		{
 			if (!info.IsEnd())
@@ -220,7 +226,7 @@ public class EffectDripping : EffectBase
 				r = info.m_LifeTimer / info.m_LifeTime;
 
 				// 移動
-				info.m_Velocity += Vector3.down * m_Gravity * Time.timeScale * m_BaseSpeed;
+				info.m_Velocity += Vector3.down * m_Gravity * dt;
 				info.m_Position += info.m_Velocity * dt;
 
 				info.m_Rotation = Quaternion.Euler(0.0f, rotate_y, 0.0f);

@@ -189,10 +189,13 @@ public class EffectManage : MonoBehaviour
 
 						if (m_EffectInst[cnt] != null)
 						{
-							// If the prefab has no EffectBase, the slot stays null and the next
-							// slot is tried with the same id.
 							return cnt;
 						}
+
+						// If the prefab has no EffectBase, its copy is destroyed and the slot stays
+						// free.
+						Destroy(inst_obj);
+						return -1;
 					}
 				}
 			}

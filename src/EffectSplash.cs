@@ -74,8 +74,8 @@ public class EffectSplash : EffectBase
 
 	public override bool IsEnd()
 	{
-		// ループ再生中は終わらない
-		if (m_Loop)
+		// ループ再生中と開始（Start）前は終わらない
+		if (m_Loop || m_ParticleInst == null)
 		{
 			return false;
 		}
@@ -279,7 +279,7 @@ public class EffectSplash : EffectBase
 					r = info.m_LifeTimer / info.m_LifeTime;
 
 					// 移動
-					info.m_Velocity += Vector3.down * m_Gravity * Time.timeScale * m_BaseSpeed;
+					info.m_Velocity += Vector3.down * m_Gravity * dt;
 					info.m_Position += info.m_Velocity * dt;
 
 					if (m_Billboard)

@@ -172,4 +172,61 @@ public class WorldTests
 			Assert.Null(spray());
 		}
 	}
+
+	//! @brief	The manager's effect behind a handle, and its particles.
+	static T Effect<T>(int handle) where T : EffectBase
+	{
+		BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+		return (T)((EffectBase[])typeof(EffectManage).GetField("m_EffectInst", f).GetValue(UnityEngine.Object.FindObjectOfType<EffectManage>()))[handle];
+	}
+
+	static ParticleInfo[] Particles(EffectBase e)
+	{
+		return (ParticleInfo[])e.GetType().GetField("m_ParticleInst", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(e);
+	}
+
+	[Fact]
+	public void AnEffectIsNotEndedBeforeItStartsAndABlowLoopsUntilKilled()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 0.1");
+			// Made between frames and polled before their Start: still to play.
+			Assert.False(Effect<EffectSplash>(EffectManage.CreateEffect(eWhaleEffect.Splash)).IsEnd());
+			Assert.False(Effect<EffectDripping>(EffectManage.CreateEffect(eWhaleEffect.Tail)).IsEnd());
+
+			// Past every particle's first life (delay and life at most 3 s): the blow still puffs.
+			int blow = EffectManage.CreateEffect(eWhaleEffect.Blow);
+			w.Run("wait 4");
+			Assert.Contains(Particles(Effect<EffectBlow>(blow)), p => 0f < p.m_LifeTimer && !p.IsEnd());
+			EffectManage.DeleteEffect(blow);
+			w.Run("wait 4");
+			Assert.False(EffectManage.CheckAlive(blow));
+		}
+	}
+
+	//! @brief	The upward speed of a new effect's first particle after half a second in frames of that length.
+	static float SpeedAfterHalfASecond(eWhaleEffect id, float frame)
+	{
+		UnityEngine.Random.seed = 7;
+		EffectBase e = Effect<EffectBase>(EffectManage.CreateEffect(id));
+		Engine.FixedStep = frame;
+		for (int i = 0; i < Math.Round(0.5f / frame); i++) {
+			Engine.Step();
+		}
+		Engine.FixedStep = Host.GameHost.FRAME;
+		return Particles(e)[0].m_Velocity.y;
+	}
+
+	[Fact]
+	public void SplashesAndDropsFallAlikeAtAnyFrameRate()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 0.1");
+			foreach (eWhaleEffect id in new[] { eWhaleEffect.Splash, eWhaleEffect.Tail }) {
+				float at30 = SpeedAfterHalfASecond(id, 1f / 30f);
+				// Within one 30th of a second of gravity (9.8) for when a drop leaves.
+				Assert.InRange(SpeedAfterHalfASecond(id, 1f / 60f), at30 - 0.4f, at30 + 0.4f);
+			}
+		}
+	}
 }
