@@ -82,7 +82,7 @@ public class WhaleAction
 	/// <summary>
 	/// The lookup table, with one ActionList per species, built once when the class is first used
 	/// and shared by every caller. Within a list, appear_rate values are absolute probabilities.
-	/// They need to total at least 1 so that any draw from [0, 1] lands on an entry. Example: the
+	/// A draw past their total (rounded rates may fall just short of 1) goes to the last entry. Example: the
 	/// first list totals 12 × 0.059 + 6 × 0.029 + 0.118 = 1.000. The order of entries decides which
 	/// slice of the draw each one covers, but not the size of its share, as long as the total
 	/// reaches 1. Every commands array here ends with eCmd.End, and End appears nowhere else in a
@@ -1861,14 +1861,14 @@ public class WhaleAction
 		};
 	/// <summary>
 	/// Picks one routine for the given species by weighted chance and returns the table's own entry
-	/// for it. Returns null when the type has no list, or when the draw is larger than the sum of
-	/// that list's rates.
+	/// for it. Returns null when the type has no list; a draw larger than the sum of that list's
+	/// rates gives its last entry.
 	/// </summary>
 	public static ActionInfo LotActionInfo(eWhaleType whale_type)
 	{
 		// This is a linear scan in declaration order. Each species is listed once in the table. If
-		// a type were listed twice, the second list would only be tried when the first one failed
-		// to pick, and it would get a new draw.
+		// a type were listed twice, the second list would only be tried when the first one was
+		// empty, and it would get a new draw.
 		for( int i=0; i<g_ActionTable.Length; i++ ){
 			ActionList act_list = g_ActionTable[i];
 			// Only whale_type is compared. is_family, is_group and heat_rate play no part in the
@@ -1880,8 +1880,8 @@ public class WhaleAction
 				// once per call.
 				float probability = UnityEngine.Random.value;
 				// The rates are absolute, not scaled to their total. If a list sums to less than
-				// the draw, this loop ends without returning and the scan moves on. For example, a
-				// list totalling 0.98 leaves every draw above 0.98 without a pick. If a list sums
+				// the draw, the last entry takes it. For example, a list totalling 0.989 gives its
+				// last entry every draw above 0.989 too. If a list sums
 				// to more than 1, the part of the running total above 1 is never reached. With 18
 				// entries at 0.056 the total is 1.008, so the last entry covers only 0.048 of the
 				// draw instead of 0.056.
@@ -1896,7 +1896,7 @@ public class WhaleAction
 					// earlier entry. A draw of 0 always returns the first entry of the list,
 					// whatever its rate. An entry whose rate is 0 can only be returned when it is
 					// first in its list and the draw is exactly 0.
-					if( probability <= 0f ){
+					if( probability <= 0f || k == act_list.action_info.Length - 1 ){
 						// This is the shared instance held in the static table, not a copy.
 						// Writing to its fields or to its commands array changes what every later
 						// call returns for that species.
@@ -1907,9 +1907,8 @@ public class WhaleAction
 			}
 		}
 		
-		// Reached for a type with no list, or when every matching list's rates summed below its
-		// draw. Both cases give the same null, so the caller must check for it before reading
-		// commands.
+		// Reached for a type with no list (or an empty one), so the caller must check for null
+		// before reading commands.
 		return null;
 	}
 }

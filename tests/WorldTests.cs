@@ -172,4 +172,20 @@ public class WorldTests
 			Assert.Null(spray());
 		}
 	}
+
+	[Fact]
+	public void EverySpeciesDrawsARoutineEvenForADrawPastItsRatesTotal()
+	{
+		// A seed whose first draw lies above every list's total (e.g. 23 x 0.043 = 0.989, 9 x 0.111 = 0.999).
+		int seed = 0;
+		do {
+			UnityEngine.Random.InitState(++seed);
+		} while (UnityEngine.Random.value < 0.9995f);
+		for (int i = 0; i < (int)eWhaleType.None; i++) {
+			UnityEngine.Random.InitState(seed);
+			WhaleAction.ActionInfo info = WhaleAction.LotActionInfo((eWhaleType)i);
+			Assert.True(info != null, ((eWhaleType)i).ToString());
+			Assert.Equal(eCmd.End, info.commands[info.commands.Length - 1]);
+		}
+	}
 }
