@@ -23,8 +23,8 @@ public class WhaleEffect : MonoBehaviour
     /// </summary>
     private float m_PrevFrame;
     /// <summary>
-    /// Counts blows during Rise so that only the first one is shown; set to zero in Start and never
-    /// reset in Play.
+    /// Counts blows during Rise so that only the first one is shown; set to zero in Start and in
+    /// each Play.
     /// </summary>
     private int m_RiseBlowCount;
     private float m_Speed = 1.0f;
@@ -36,6 +36,7 @@ public class WhaleEffect : MonoBehaviour
         // Deletes the previous motion's effects first so their handles are not lost when the
         // arrays are replaced.
         Stop();
+        m_RiseBlowCount = 0;
 
         if (null == m_Animation)
         {

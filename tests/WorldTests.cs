@@ -188,4 +188,22 @@ public class WorldTests
 			Assert.Equal(eCmd.End, info.commands[info.commands.Length - 1]);
 		}
 	}
+
+	[Fact]
+	public void EachRiseOfAWhaleBlows()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 0.1");
+			WhalePlayer p = Whale(eWhaleType.Humpback, 12f, new Vector3(20f, 0f, 50f));
+			Func<int> blows = () => w.Log.ToString().Split('\n').Count(l => l.StartsWith("[world] effect Effect_Blow"));
+			Act(p, eWhaleMotion.Rise, 0f, 0f);
+			w.Run("wait 2");
+			Assert.Equal(1, blows());
+			Act(p, eWhaleMotion.Idle, 0f, 0f);
+			w.Run("wait 1");
+			Act(p, eWhaleMotion.Rise, 0f, 0f);
+			w.Run("wait 2");
+			Assert.Equal(2, blows());
+		}
+	}
 }
