@@ -393,9 +393,8 @@ public class WhalePlayer
 
 				// アクション命令
 				if( 0.8f<action_timer && 0.8f>=m_Action_Timer ) {
-					// Looks one step past the current index because m_Action_Step already points
-					// at the command that will run next.
-					int next_act_step = m_Action_Step + 1;
+					// m_Action_Step already points at the command that will run next.
+					int next_act_step = m_Action_Step;
 					if(  next_act_step < action_info.commands.Length ) {
 						var next_action_cmd = action_info.commands[next_act_step];
 						if(   next_action_cmd != eCmd.End   && next_action_cmd != eCmd.Under  ) {

@@ -206,4 +206,27 @@ public class WorldTests
 			Assert.Equal(2, blows());
 		}
 	}
+
+	[Fact]
+	public void AWhaleBehindTheCameraIsCalledBeforeItsNextCommandSurfacesIt()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 0.1");
+			Vector3 back = -GlobalDataManage.Camera.transform.forward;
+			back.y = 0f;
+			WhalePlayer p = Whale(eWhaleType.Humpback, 12f, back.normalized * 60f);
+			p.m_Boids_Position = new Vector2(p.m_Whale_Transform.position.x, p.m_Whale_Transform.position.z);
+			WhalePlayer dummy = new WhalePlayer();
+			dummy.InitDummy(eWhaleType.Humpback, 12f);
+			// Under, then a breach: the call comes while it is under, before the breach.
+			WhaleAction.ActionInfo info = new WhaleAction.ActionInfo(true, false, 100, 1f, new eCmd[] { eCmd.Under, eCmd.Breach, eCmd.End });
+			AudioSource dir = GameObject.Find("Dir").GetComponent<AudioSource>();
+			for (int i = 0; i < 600 && !dir.isPlaying && p.m_Action_Step < 2; i++) {
+				p.ExecAction(info, new[] { p, dummy });
+				w.Run("wait 0.01");
+			}
+			Assert.True(dir.isPlaying);
+			Assert.Equal(1, p.m_Action_Step);
+		}
+	}
 }
