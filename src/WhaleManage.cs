@@ -774,6 +774,7 @@ public class WhaleManage : StateBehaviour
 			m_Action_Player[i] = null;
 		}
 
+		m_Action_Num		= 0;
 		m_Action_WhaleIndex	= -1;
 
 		m_Action_Info = null;

@@ -229,4 +229,25 @@ public class WorldTests
 			Assert.Equal(1, p.m_Action_Step);
 		}
 	}
+
+	[Fact]
+	public void AFocusCheckRightAfterAnActionEndedFindsNoWhale()
+	{
+		using (World w = new World("Stage")) {
+			// The stage's intro and tutorial read: the whales act.
+			w.Run("wait 4", "tapat 568 320", "wait 1", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.5");
+			WhaleManage wm = UnityEngine.Object.FindObjectOfType<WhaleManage>();
+			BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+			Func<int> state = () => (int)typeof(StateBehaviour).GetField("m_Status", f).GetValue(wm);
+			bool acted = false;
+			Ray ray = GlobalDataManage.Camera.ScreenPointToRay(new Vector3(568f, 320f, 0f));
+			// Frame by frame until an action has ended and the lottery runs (Action 3, Lottery 2).
+			for (int i = 0; i < 30 * 300 && !(acted && state() == 2); i++) {
+				acted |= state() == 3;
+				w.Run("wait 0.01");
+			}
+			Assert.Equal(2, state());
+			Assert.Equal(-1, wm.CheckFocus(ray));
+		}
+	}
 }
