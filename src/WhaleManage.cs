@@ -406,6 +406,7 @@ public class WhaleManage : StateBehaviour
 
 		//クジラのレイヤ設定とマテリアル差し替え
 		Material[][] mat_buf = new Material[m_Action_Num][];
+		Material[][] judg_buf = new Material[m_Action_Num][];
 		for( int i = 0 ; i < m_Action_Num ; i++ )
 		{
 			if( m_Action_Player[i] == null )
@@ -427,11 +428,12 @@ public class WhaleManage : StateBehaviour
 			{
 				tmp_mat[j] = new Material( mat );
 				// The colour slot equals the player index, so the readback can tell whales apart;
-				// judg_value holds eight colours, so the ten dummy slots past eight cannot be
-				// coloured.
+				// judg_value holds eight colours, as many as the largest group (GetMaxNum gives
+				// at most 8), and the dummy slots past m_Action_Num are never coloured.
 				tmp_mat[j].color = judg_value[i];
 			}
 			mesh_render.materials = tmp_mat;
+			judg_buf[i] = tmp_mat;
 		}
 
 
@@ -457,6 +459,7 @@ public class WhaleManage : StateBehaviour
 		}
 
 		Color[] colors = tex.GetPixels();
+		GameObject.Destroy( tex );
 		for( int i = 0 ; i < colors.Length ; i++ )
 		{
 			if( 0.0f < colors[i].a )
@@ -511,6 +514,7 @@ public class WhaleManage : StateBehaviour
 
 			mesh_render.gameObject.layer = LayerMask.NameToLayer( "Default" );
 			mesh_render.materials = mat_buf[i];
+			foreach( Material judg_mat in judg_buf[i] ) GameObject.Destroy( judg_mat );
 		}
 
 
@@ -521,7 +525,8 @@ public class WhaleManage : StateBehaviour
 		GameObject.Destroy( go );
 		go = null;
 
-		//レンダーテクスチャを空に
+		//レンダーテクスチャを破棄して空に
+		GameObject.Destroy( m_RenterTex );
 		m_RenterTex = null;
 	}
 

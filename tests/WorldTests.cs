@@ -250,4 +250,20 @@ public class WorldTests
 			Assert.Equal(-1, wm.CheckFocus(ray));
 		}
 	}
+
+	[Fact]
+	public void AJudgementFreesItsRenderTexture()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 0.1");
+			WhaleManage wm = UnityEngine.Object.FindObjectOfType<WhaleManage>();
+			SetPlayers(wm, Whale(eWhaleType.Humpback, 10f, new Vector3(0f, 0f, 30f)));
+			wm.StartCoroutine(wm.JudgSequence(GlobalDataManage.Camera, new Material(Shader.Find("Unlit"))));
+			RenderTexture target = (RenderTexture)typeof(WhaleManage).GetField("m_RenterTex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wm);
+			Assert.True(target);
+			w.Run("wait 0.1");
+			Assert.True(wm.IsEndSequence());
+			Assert.False(target);
+		}
+	}
 }
