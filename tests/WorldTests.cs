@@ -229,4 +229,75 @@ public class WorldTests
 			}
 		}
 	}
+
+	[Fact]
+	public void EverySpeciesDrawsARoutineEvenForADrawPastItsRatesTotal()
+	{
+		// A seed whose first draw lies above every list's total (e.g. 23 x 0.043 = 0.989, 9 x 0.111 = 0.999).
+		int seed = 0;
+		do {
+			UnityEngine.Random.InitState(++seed);
+		} while (UnityEngine.Random.value < 0.9995f);
+		for (int i = 0; i < (int)eWhaleType.None; i++) {
+			UnityEngine.Random.InitState(seed);
+			WhaleAction.ActionInfo info = WhaleAction.LotActionInfo((eWhaleType)i);
+			Assert.True(info != null, ((eWhaleType)i).ToString());
+			Assert.Equal(eCmd.End, info.commands[info.commands.Length - 1]);
+		}
+	}
+
+	[Fact]
+	public void EachRiseOfAWhaleBlows()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 0.1");
+			WhalePlayer p = Whale(eWhaleType.Humpback, 12f, new Vector3(20f, 0f, 50f));
+			Func<int> blows = () => w.Log.ToString().Split('\n').Count(l => l.StartsWith("[world] effect Effect_Blow"));
+			Act(p, eWhaleMotion.Rise, 0f, 0f);
+			w.Run("wait 2");
+			Assert.Equal(1, blows());
+			Act(p, eWhaleMotion.Idle, 0f, 0f);
+			w.Run("wait 1");
+			Act(p, eWhaleMotion.Rise, 0f, 0f);
+			w.Run("wait 2");
+			Assert.Equal(2, blows());
+		}
+	}
+
+	[Fact]
+	public void AFocusCheckRightAfterAnActionEndedFindsNoWhale()
+	{
+		using (World w = new World("Stage")) {
+			// The stage's intro and tutorial read: the whales act.
+			w.Run("wait 4", "tapat 568 320", "wait 1", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.5");
+			WhaleManage wm = UnityEngine.Object.FindObjectOfType<WhaleManage>();
+			BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+			Func<int> state = () => (int)typeof(StateBehaviour).GetField("m_Status", f).GetValue(wm);
+			bool acted = false;
+			Ray ray = GlobalDataManage.Camera.ScreenPointToRay(new Vector3(568f, 320f, 0f));
+			// Frame by frame until an action has ended and the lottery runs (Action 3, Lottery 2).
+			for (int i = 0; i < 30 * 300 && !(acted && state() == 2); i++) {
+				acted |= state() == 3;
+				w.Run("wait 0.01");
+			}
+			Assert.Equal(2, state());
+			Assert.Equal(-1, wm.CheckFocus(ray));
+		}
+	}
+
+	[Fact]
+	public void AJudgementFreesItsRenderTexture()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 0.1");
+			WhaleManage wm = UnityEngine.Object.FindObjectOfType<WhaleManage>();
+			SetPlayers(wm, Whale(eWhaleType.Humpback, 10f, new Vector3(0f, 0f, 30f)));
+			wm.StartCoroutine(wm.JudgSequence(GlobalDataManage.Camera, new Material(Shader.Find("Unlit"))));
+			RenderTexture target = (RenderTexture)typeof(WhaleManage).GetField("m_RenterTex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wm);
+			Assert.True(target);
+			w.Run("wait 0.1");
+			Assert.True(wm.IsEndSequence());
+			Assert.False(target);
+		}
+	}
 }
