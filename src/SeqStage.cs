@@ -1433,7 +1433,8 @@ public class SeqStage : StateBehaviour {
 		// ratio lies in (-1, 0]. Yaw 45 gives hour 1 and -0.5, so the hour-1 marker sits half a
 		// spacing left.
 		float ratio		= -(vAngle - (currentHour * 30f)) / 30f;	// currentHourからの補正値
-		float size_h	= Screen.width / Screen.height * 30f / m_Camera.fieldOfView * 2;
+		// An hour (30 degrees) spans 30/fov of the view's height, 2 in the GUI, on any aspect.
+		float size_h	= 30f / m_Camera.fieldOfView * 2;
 
 		// 現在+3個で表示
 		int halfNum		= 0;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Host;
 using UnityEngine;
 using Xunit;
 
@@ -128,6 +129,22 @@ public class TourTests
 			// No photo taken: back to the stage select.
 			w.Run("wait 4");
 			Assert.Equal("StageSel", Engine.CurrentScene);
+		}
+	}
+
+	[Fact]
+	public void Compass_OnAWideScreen_TheNextHoursMarkerStandsOverItsDirection()
+	{
+		using (World w = new World("Stage")) {
+			Screen.width = 1386;						// a 19.5:9 phone
+			w.Run("wait 1");
+			SkipIntroAndTutorial(w);
+			Camera cam = GlobalDataManage.Camera;
+			int hour = Mathf.FloorToInt(cam.transform.eulerAngles.y / 30f) + 1;
+			Vector3 dir = Quaternion.Euler(cam.transform.eulerAngles.x, hour * 30f, 0f) * Vector3.forward;
+			float x = cam.WorldToScreenPoint(cam.transform.position + dir * 100f).x;
+			float marker = ScreenText.ScreenPoint(ScreenText.FindActive(string.Format("No{0:00}", (hour - 1) % 12 + 1))).x;
+			Assert.InRange(marker - x, -60f, 60f);
 		}
 	}
 
