@@ -153,6 +153,7 @@ public class PhotoManage : StateBehaviour
 
 		if(null==LocalPhotoName)
 		{
+			IsReadSequence = false;
 			yield break;
 		}
 
@@ -227,7 +228,7 @@ public class PhotoManage : StateBehaviour
 				{
 					for(int y=0;y<tmp_photo.height;y++)
 					{
-						if((logo_x<=x)&&(y<logo_y))
+						if((logo_x<=x)&&(y<logo_height))
 						{
 							float rate_width	= (float)(x-logo_x)/(float)logo_width;
 							float rate_height	= (float)y/(float)logo_height;

@@ -111,6 +111,11 @@ public class BookTests
 			Assert.Equal(photo, tex.GetPixel(tex.width - 1, 135));		// above the corner
 			Assert.Equal(photo, tex.GetPixel(tex.width - 271, 0));		// left of it
 			Assert.Equal(photo, tex.GetPixel(tex.width - 1, tex.height - 1));
+
+			Assert.Equal(dir + "Photo_" + names[0], PhotoManage.AddLogo(names[0], logo));	// the overload into the data folder
+			Assert.True(tex.LoadImage(File.ReadAllBytes(dir + "Photo_" + names[0])));
+			Assert.Equal(Color.white, tex.GetPixel(tex.width - 270, 134));
+			Assert.Equal(photo, tex.GetPixel(tex.width - 1, 135));
 		}
 	}
 

@@ -150,6 +150,16 @@ public class TourTests
 
 	// ---- job 10: photo and result ----
 	[Fact]
+	public void ReadingAPhotoBeforeTheStorageCheck_EndsAtOnce()
+	{
+		using (World w = new World("Title")) {
+			PhotoManage.ReadSequence();
+			w.Run("wait 0.1");
+			Assert.True(PhotoManage.IsEndSequence());
+		}
+	}
+
+	[Fact]
 	public void Photo_OfAWhaleInView_ScoresAboveD_UnlocksItsSpecies_RecordsItsSize_AndIsSaved()
 	{
 		using (World w = ToStage()) {
