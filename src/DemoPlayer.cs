@@ -8,6 +8,7 @@ public class DemoPlayer : MonoBehaviour
 {
     private Camera			m_Camera;
     private GameObject		m_Prefab;
+    private GameObject		m_Demo_Obj       = null;
     private Animation		m_Demo_Anime     = null;
     private GameObject		m_Attach_Camera  = null;
     private GameObject		m_Attach_CameraRev = null;
@@ -56,6 +57,7 @@ public class DemoPlayer : MonoBehaviour
         }
 
         GameObject obj = Object.Instantiate(m_Prefab) as GameObject;
+        m_Demo_Obj         = obj;
         // The prefab must contain an Animation with a default clip; the clip name is used to play
         // it.
         m_Demo_Anime       = obj.GetComponentInChildren(typeof(Animation)) as Animation;
@@ -85,12 +87,17 @@ public class DemoPlayer : MonoBehaviour
     
     private void OnDestroy()
     {
-        // Restores the pose saved in Start; if Start never ran, these are the zero defaults.
-        if( null != m_Camera )
+        // Restores the pose saved in Start and destroys the demo it made; if Start never ran, there
+        // is neither.
+        if( null != m_Camera && null != m_Demo_Obj )
         {
             m_Camera.transform.position = m_Backup_Pos;
             m_Camera.transform.rotation = m_Backup_Rot;
             m_Camera.fieldOfView = m_Backup_Fov;
+        }
+        if( null != m_Demo_Obj )
+        {
+            Object.Destroy( m_Demo_Obj );
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -145,6 +146,31 @@ public class TourTests
 			float x = cam.WorldToScreenPoint(cam.transform.position + dir * 100f).x;
 			float marker = ScreenText.ScreenPoint(ScreenText.FindActive(string.Format("No{0:00}", (hour - 1) % 12 + 1))).x;
 			Assert.InRange(marker - x, -60f, 60f);
+		}
+	}
+
+	//! @brief	Makes a demo player and destroys it within one frame, before its Start.
+	static IEnumerator DemoPlayerGoneBeforeStart(Camera cam, GameObject prefab)
+	{
+		yield return null;
+		UnityEngine.Object.Destroy(DemoPlayer.Create(cam, prefab));
+	}
+
+	[Fact]
+	public void DemoPlayer_TakesItsDemoAlong_AndOneGoneBeforeStartLeavesTheCamera()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 1");
+			SkipIntroAndTutorial(w);
+			Assert.Null(GameObject.Find("Demo_OP(Clone)"));
+			Camera cam = GlobalDataManage.Camera;
+			float fov = cam.fieldOfView;
+			Quaternion rot = cam.transform.rotation;
+			SeqStage seq = UnityEngine.Object.FindObjectOfType<SeqStage>();
+			seq.StartCoroutine(DemoPlayerGoneBeforeStart(cam, seq.Prefab_Demo_ED));
+			w.Run("wait 0.2");
+			Assert.Equal(fov, cam.fieldOfView);
+			Assert.Equal(rot, cam.transform.rotation);
 		}
 	}
 
