@@ -208,6 +208,11 @@ public class MelletiaIcon : MonoBehaviour
 				}
 				m_IconList.Add( texture );
 			}
+			else
+			{
+				// A failed icon keeps its place as null, so the list stays in step with the names.
+				m_IconList.Add( null );
+			}
 		}
 
         m_load = true;

@@ -244,9 +244,11 @@ public class PhotoManage : StateBehaviour
 				string file_path_jpg	= "Photo_"+photo_name;
 				if(FileManage.SavePhoto(tmp_photo,file_path_jpg,false))
 				{
+					Destroy(tmp_photo);
 					return dir_path+file_path_jpg;
 				}
 			}
+			Destroy(tmp_photo);
 		}
 		// Falls back to the original file's path if there is no logo or loading or saving fails.
 		return dir_path+photo_name;
@@ -283,10 +285,12 @@ public class PhotoManage : StateBehaviour
 				string file_path_jpg	= dir+"Photo_"+photo_name;
 				if(FileManage.SavePhotoPath(tmp_photo,file_path_jpg,false))
 				{
+					Destroy(tmp_photo);
 					return file_path_jpg;
 				}
 				WDebug.Log(file_path_jpg);
 			}
+			Destroy(tmp_photo);
 		}
 		// Unlike the other overload, this returns null when nothing was saved.
 		return null;

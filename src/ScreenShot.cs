@@ -273,9 +273,10 @@ public class ScreenShot : StateBehaviour
 				m_Shutter = true;
 			}
 
-			// The timer counts only after the clip ends, so it returns to the motion list 2
-			// seconds after the end; time used here is frozen at timeScale 0.
-			if(!m_Whale_Anime.isPlaying){ m_Timer += Time.deltaTime; }
+			// The timer counts only after the clip ends, once a frame (on the repaint event), so it
+			// returns to the motion list 2 seconds after the end; time used here is frozen at
+			// timeScale 0.
+			if(!m_Whale_Anime.isPlaying && Event.current.type.Equals(EventType.Repaint)){ m_Timer += Time.deltaTime; }
 			if(2.0f < m_Timer){	// 適当なタイミングで抜ける
 				// こいつらも戻す
 				m_Whale_Anime.Stop();

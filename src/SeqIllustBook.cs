@@ -617,9 +617,9 @@ public class SeqIllustBook : StateBehaviour
 	}
 	
 	/// <summary>
-	/// This undoes StateInit_Detail: it stops the call, hides the marker, destroys the model,
-	/// restores the field of view and turns multi-touch off again. It runs before the list comes
-	/// back.
+	/// This undoes StateInit_Detail: it stops the call, hides the marker, destroys the model and
+	/// its material copies, restores the field of view and turns multi-touch off again. It runs
+	/// before the list comes back.
 	/// </summary>
 	private void StateExit_Detail()
 	{
@@ -632,6 +632,14 @@ public class SeqIllustBook : StateBehaviour
 		
 		m_WhaleAnime = null;
 		
+		Renderer rend = (null != m_WhaleObject) ? m_WhaleObject.GetComponentInChildren<SkinnedMeshRenderer>() : null;
+		if (null != rend)
+		{
+			foreach (Material mat in rend.materials)
+			{
+				GameObject.Destroy(mat);
+			}
+		}
 		GameObject.Destroy(m_WhaleObject);
 		m_WhaleObject = null;
 		

@@ -93,10 +93,12 @@ public class Utility
 		if (null == sys_font_text) {
 			Easy2DTextSprite text_sprite = obj.GetComponent<Easy2DTextSprite>();
 			if (null == text_sprite) {
+				obj.SetActive(active);
 				return;
 			}
 			TextMesh text_mesh = obj.GetComponent<TextMesh>();
 			if (null == text_mesh) {
+				obj.SetActive(active);
 				return;
 			}
 			GameObject font_obj = new GameObject("SysFontText");
