@@ -153,6 +153,7 @@ public class PhotoManage : StateBehaviour
 
 		if(null==LocalPhotoName)
 		{
+			IsReadSequence = false;
 			yield break;
 		}
 
@@ -227,7 +228,7 @@ public class PhotoManage : StateBehaviour
 				{
 					for(int y=0;y<tmp_photo.height;y++)
 					{
-						if((logo_x<=x)&&(y<logo_y))
+						if((logo_x<=x)&&(y<logo_height))
 						{
 							float rate_width	= (float)(x-logo_x)/(float)logo_width;
 							float rate_height	= (float)y/(float)logo_height;
@@ -243,9 +244,11 @@ public class PhotoManage : StateBehaviour
 				string file_path_jpg	= "Photo_"+photo_name;
 				if(FileManage.SavePhoto(tmp_photo,file_path_jpg,false))
 				{
+					Destroy(tmp_photo);
 					return dir_path+file_path_jpg;
 				}
 			}
+			Destroy(tmp_photo);
 		}
 		// Falls back to the original file's path if there is no logo or loading or saving fails.
 		return dir_path+photo_name;
@@ -282,10 +285,12 @@ public class PhotoManage : StateBehaviour
 				string file_path_jpg	= dir+"Photo_"+photo_name;
 				if(FileManage.SavePhotoPath(tmp_photo,file_path_jpg,false))
 				{
+					Destroy(tmp_photo);
 					return file_path_jpg;
 				}
 				WDebug.Log(file_path_jpg);
 			}
+			Destroy(tmp_photo);
 		}
 		// Unlike the other overload, this returns null when nothing was saved.
 		return null;

@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Host;
 using UnityEngine;
 using Xunit;
 
@@ -131,7 +133,58 @@ public class TourTests
 		}
 	}
 
+	[Fact]
+	public void Compass_OnAWideScreen_TheNextHoursMarkerStandsOverItsDirection()
+	{
+		using (World w = new World("Stage")) {
+			Screen.width = 1386;						// a 19.5:9 phone
+			w.Run("wait 1");
+			SkipIntroAndTutorial(w);
+			Camera cam = GlobalDataManage.Camera;
+			int hour = Mathf.FloorToInt(cam.transform.eulerAngles.y / 30f) + 1;
+			Vector3 dir = Quaternion.Euler(cam.transform.eulerAngles.x, hour * 30f, 0f) * Vector3.forward;
+			float x = cam.WorldToScreenPoint(cam.transform.position + dir * 100f).x;
+			float marker = ScreenText.ScreenPoint(ScreenText.FindActive(string.Format("No{0:00}", (hour - 1) % 12 + 1))).x;
+			Assert.InRange(marker - x, -60f, 60f);
+		}
+	}
+
+	//! @brief	Makes a demo player and destroys it within one frame, before its Start.
+	static IEnumerator DemoPlayerGoneBeforeStart(Camera cam, GameObject prefab)
+	{
+		yield return null;
+		UnityEngine.Object.Destroy(DemoPlayer.Create(cam, prefab));
+	}
+
+	[Fact]
+	public void DemoPlayer_TakesItsDemoAlong_AndOneGoneBeforeStartLeavesTheCamera()
+	{
+		using (World w = new World("Stage")) {
+			w.Run("wait 1");
+			SkipIntroAndTutorial(w);
+			Assert.Null(GameObject.Find("Demo_OP(Clone)"));
+			Camera cam = GlobalDataManage.Camera;
+			float fov = cam.fieldOfView;
+			Quaternion rot = cam.transform.rotation;
+			SeqStage seq = UnityEngine.Object.FindObjectOfType<SeqStage>();
+			seq.StartCoroutine(DemoPlayerGoneBeforeStart(cam, seq.Prefab_Demo_ED));
+			w.Run("wait 0.2");
+			Assert.Equal(fov, cam.fieldOfView);
+			Assert.Equal(rot, cam.transform.rotation);
+		}
+	}
+
 	// ---- job 10: photo and result ----
+	[Fact]
+	public void ReadingAPhotoBeforeTheStorageCheck_EndsAtOnce()
+	{
+		using (World w = new World("Title")) {
+			PhotoManage.ReadSequence();
+			w.Run("wait 0.1");
+			Assert.True(PhotoManage.IsEndSequence());
+		}
+	}
+
 	[Fact]
 	public void Photo_OfAWhaleInView_ScoresAboveD_UnlocksItsSpecies_RecordsItsSize_AndIsSaved()
 	{
