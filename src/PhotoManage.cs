@@ -104,6 +104,8 @@ public class PhotoManage : StateBehaviour
 
 		byte[] photo_bytes	= tmp_photo.EncodeToPNG();
 		byte[] thumb_bytes	= tmp_thumb.EncodeToPNG();
+		Destroy(tmp_photo);
+		Destroy(tmp_thumb);
 
 		for(int set=0;set<LocalPhotoMax;set++)
 		{
@@ -183,6 +185,8 @@ public class PhotoManage : StateBehaviour
 		FileManage.SavePhoto( tmp_photo, LocalPhotoName[LocalPhotoNum],false );
 		// Overwrites the dummy files at slot LocalPhotoNum, then advances the slot.
 		FileManage.SavePhoto( tmp_thumb, LocalPhotoName[LocalPhotoNum],true );
+		Destroy(tmp_photo);
+		Destroy(tmp_thumb);
 		tmp_photo = null;
 		tmp_thumb = null;
 		LocalPhotoNum++;
