@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -39,24 +38,13 @@ public class TourTests
 		w.Run("tapat 568 320", "wait 1", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.5");
 	}
 
-	static T Field<T>(object obj, string name)
-	{
-		for (Type t = obj.GetType(); t != null; t = t.BaseType) {
-			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-			if (f != null) {
-				return (T)f.GetValue(obj);
-			}
-		}
-		throw new MissingFieldException(name);
-	}
-
 	//! @brief	Where a surfaced whale of the stage is on the screen (clear of the buttons), if one is in view.
 	static Vector2? WhaleInView()
 	{
 		WhaleManage wm = UnityEngine.Object.FindObjectOfType<WhaleManage>();
-		WhalePlayer[] players = Field<WhalePlayer[]>(wm, "m_Action_Player");
+		WhalePlayer[] players = World.Field<WhalePlayer[]>(wm, "m_Action_Player");
 		Camera cam = GlobalDataManage.Camera;
-		for (int i = 0; players != null && i < Field<int>(wm, "m_Action_Num"); i++) {
+		for (int i = 0; players != null && i < World.Field<int>(wm, "m_Action_Num"); i++) {
 			if (players[i] == null || players[i].m_Whale_Instance == null || players[i].m_Action_Command == eCmd.Under) {
 				continue;
 			}
@@ -191,7 +179,7 @@ public class TourTests
 		using (World w = ToStage()) {
 			SkipIntroAndTutorial(w);
 			FocusWhale(w);
-			eWhaleType type = Field<WhalePlayer[]>(UnityEngine.Object.FindObjectOfType<WhaleManage>(), "m_Action_Player")[0].m_Whale_Type;
+			eWhaleType type = World.Field<WhalePlayer[]>(UnityEngine.Object.FindObjectOfType<WhaleManage>(), "m_Action_Player")[0].m_Whale_Type;
 			Assert.False(SaveData.CheckWhaleLock(type));
 			// In focus, a tap after a second takes the photo.
 			w.Run("wait 1.2", "tapat 568 320", "wait 5");

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -45,6 +46,18 @@ public sealed class World : IDisposable
 	{
 		Host.TapAt(ScreenText.ScreenPoint(Utility.SearchChild(ScreenText.FindActive(row), "Btn_OnOff")));
 		Run("wait 0.2");
+	}
+
+	//! @brief	A field of the object or of a class it derives from, whatever its access.
+	public static T Field<T>(object obj, string name)
+	{
+		for (Type t = obj.GetType(); t != null; t = t.BaseType) {
+			FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+			if (f != null) {
+				return (T)f.GetValue(obj);
+			}
+		}
+		throw new MissingFieldException(name);
 	}
 
 	public void Dispose()

@@ -176,13 +176,12 @@ public class WorldTests
 	//! @brief	The manager's effect behind a handle, and its particles.
 	static T Effect<T>(int handle) where T : EffectBase
 	{
-		BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
-		return (T)((EffectBase[])typeof(EffectManage).GetField("m_EffectInst", f).GetValue(UnityEngine.Object.FindObjectOfType<EffectManage>()))[handle];
+		return (T)World.Field<EffectBase[]>(UnityEngine.Object.FindObjectOfType<EffectManage>(), "m_EffectInst")[handle];
 	}
 
 	static ParticleInfo[] Particles(EffectBase e)
 	{
-		return (ParticleInfo[])e.GetType().GetField("m_ParticleInst", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(e);
+		return World.Field<ParticleInfo[]>(e, "m_ParticleInst");
 	}
 
 	[Fact]
@@ -271,8 +270,7 @@ public class WorldTests
 			// The stage's intro and tutorial read: the whales act.
 			w.Run("wait 4", "tapat 568 320", "wait 1", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.3", "tapat 568 320", "wait 0.5");
 			WhaleManage wm = UnityEngine.Object.FindObjectOfType<WhaleManage>();
-			BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
-			Func<int> state = () => (int)typeof(StateBehaviour).GetField("m_Status", f).GetValue(wm);
+			Func<int> state = () => World.Field<int>(wm, "m_Status");
 			bool acted = false;
 			Ray ray = GlobalDataManage.Camera.ScreenPointToRay(new Vector3(568f, 320f, 0f));
 			// Frame by frame until an action has ended and the lottery runs (Action 3, Lottery 2).
@@ -293,7 +291,7 @@ public class WorldTests
 			WhaleManage wm = UnityEngine.Object.FindObjectOfType<WhaleManage>();
 			SetPlayers(wm, Whale(eWhaleType.Humpback, 10f, new Vector3(0f, 0f, 30f)));
 			wm.StartCoroutine(wm.JudgSequence(GlobalDataManage.Camera, new Material(Shader.Find("Unlit"))));
-			RenderTexture target = (RenderTexture)typeof(WhaleManage).GetField("m_RenterTex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wm);
+			RenderTexture target = World.Field<RenderTexture>(wm, "m_RenterTex");
 			Assert.True(target);
 			w.Run("wait 0.1");
 			Assert.True(wm.IsEndSequence());
