@@ -276,7 +276,7 @@ public class WhaleManage : StateBehaviour
 			return total_info;
 		}
 
-		int num = 0;
+		int seen_num = 0;
 		for( int i = 0 ; i < m_Action_Num ; i++ )
 		{
 			WhalePlayer cur_player = m_Action_Player[i];
@@ -347,7 +347,7 @@ public class WhaleManage : StateBehaviour
 				total_info = cur_info;
 			}
 
-			num++;
+			seen_num++;
 		}
 
 
@@ -370,8 +370,8 @@ public class WhaleManage : StateBehaviour
 		}
 
 		//出現数による倍率
-		total_info.total_point *= num;
-		total_info.number_bonus = num;
+		total_info.total_point *= seen_num;
+		total_info.number_bonus = seen_num;
 
 
 		return total_info;
@@ -819,7 +819,7 @@ public class WhaleManage : StateBehaviour
 	{
 		// The whale point is also the rarity rank (S=0), so rarer species allow smaller groups;
 		// the species listed below get twice the cap.
-		int type = WhaleDB.GetWhalePoint( whale_type ) + 1;
+		int max_num = WhaleDB.GetWhalePoint( whale_type ) + 1;
 
 		switch( whale_type )
 		{
@@ -835,9 +835,9 @@ public class WhaleManage : StateBehaviour
 		case eWhaleType.Commerson:
 		case eWhaleType.Semi:
 		case eWhaleType.Hectors:
-			return type * 2;
+			return max_num * 2;
 		}
 
-		return type;
+		return max_num;
 	}
 }
