@@ -567,7 +567,7 @@ public class WhaleManage : StateBehaviour
 		int appear_num = 0;
 		// Goes over the whale type ids 0 to 23 twice, first to size the arrays and then to fill
 		// them, so both passes must use the same condition.
-		for( int i = 0 ; i < 24 ; i++ )
+		for( int i = 0 ; i < (int)eWhaleType.None ; i++ )
 		{
 			if( 0.0f < MapDB.GetWhaleAppearRate( m_StageID , (eWhaleType)i ) )
 			{
@@ -581,7 +581,7 @@ public class WhaleManage : StateBehaviour
 		m_Whale_LoadID		= new int[appear_num];
 		m_Whale_AppearRate	= new float[appear_num];
 		int cur_num = 0;
-		for( int i = 0 ; i < 24 ; i++ )
+		for( int i = 0 ; i < (int)eWhaleType.None ; i++ )
 		{
 			eWhaleType cur_type = (eWhaleType)i;
 
