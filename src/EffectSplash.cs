@@ -193,9 +193,9 @@ public class EffectSplash : EffectBase
 		{
 			// 位置・速度・角度
 			float	direction_xz = Random.value * 2.0f * Mathf.PI;
-			float	emissive_xz = (float)Random.Range(m_StartRadiusMin, m_StartRadiusMax);
-			float	emissive_velo = (float)Random.Range(m_VelocityMin, m_VelocityMax);
-			float	emissive_angle_y = (float)Random.Range(m_EmissiveAngleMin, m_EmissiveAngleMax) * Mathf.Deg2Rad;
+			float	emissive_xz = Random.Range(m_StartRadiusMin, m_StartRadiusMax);
+			float	emissive_velo = Random.Range(m_VelocityMin, m_VelocityMax);
+			float	emissive_angle_y = Random.Range(m_EmissiveAngleMin, m_EmissiveAngleMax) * Mathf.Deg2Rad;
 
 			// Delay range split evenly across particles: range 1 with 16 particles gives 0.0625 s
 			// per step, plus up to half a step of random offset.

@@ -491,7 +491,7 @@ public class WhaleManage : StateBehaviour
 				{
 					// Percentage of all pixels: 1200 pixels out of 240*427 = 102480 gives about
 					// 1.17.
-					float ratio = (float)(pixcel_count[i] * 100.0f) / pixel_num;
+					float ratio = (pixcel_count[i] * 100.0f) / pixel_num;
 					m_Action_Player[i].m_Whale_ScnRatio = ratio;
 				}
 			}

@@ -573,9 +573,9 @@ public class WhalePlayer
 
 		foreach( var whale_player in players ) if( this!=whale_player && !whale_player.m_IsDummy )
 		{
-			Vector2	pos_a = (Vector3)m_Boids_Position;
+			Vector2	pos_a = m_Boids_Position;
 			float	col_a = m_Boids_Collision;
-			Vector2	pos_b = (Vector3)whale_player.m_Boids_Position;
+			Vector2	pos_b = whale_player.m_Boids_Position;
 			float	col_b = whale_player.m_Boids_Collision;
 			Vector2	dist_ab = pos_a - pos_b;
 			float	dist_ab_sq = dist_ab.sqrMagnitude;
@@ -595,8 +595,8 @@ public class WhalePlayer
 		if( null!=m_Whale_Collider && eCmd.Under!=m_Action_Command )
 		{
 			// サイズから当たり判定を決める
-			float col_size = ((Transform)m_Whale_Collider.transform).position.magnitude / 75;
-			if( 10 > ((Transform)m_Whale_Collider.transform).lossyScale.y ) col_size *= 2;
+			float col_size = m_Whale_Collider.transform.position.magnitude / 75;
+			if( 10 > m_Whale_Collider.transform.lossyScale.y ) col_size *= 2;
 			m_Whale_Collider.radius = Mathf.Max( 0.5f, col_size );
 
 			RaycastHit whale_hit;
