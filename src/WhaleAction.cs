@@ -1900,8 +1900,7 @@ public class WhaleAction
 						// This is the shared instance held in the static table, not a copy.
 						// Writing to its fields or to its commands array changes what every later
 						// call returns for that species.
-						ActionInfo action_info = act_list.action_info[k];
-						return action_info;
+						return act_list.action_info[k];
 					}
 				}
 			}
