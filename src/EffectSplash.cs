@@ -199,12 +199,12 @@ public class EffectSplash : EffectBase
 
 			// Delay range split evenly across particles: range 1 with 16 particles gives 0.0625 s
 			// per step, plus up to half a step of random offset.
-			float	delay_time_score = (m_DelayTimeMax - m_DelayTimeMin) / (float)m_ParticleNum;
-			float	delay_time_rand = delay_time_score * 0.5f;		// 0.0f - 1.0f の範囲を取るように乱数（Unityの乱数は0.0f - 1.0fの範囲だから、0->1でやってた）
+			float	delay_time_step = (m_DelayTimeMax - m_DelayTimeMin) / (float)m_ParticleNum;
+			float	delay_time_rand = delay_time_step * 0.5f;		// 0.0f - 1.0f の範囲を取るように乱数（Unityの乱数は0.0f - 1.0fの範囲だから、0->1でやってた）
 
 			// A negative life timer is a waiting delay; the particle stays clear until it climbs
 			// above zero.
-			info.m_LifeTimer = (m_DelayTimeMin + delay_time_score * (float)m_DelayCounter + Random.value * delay_time_rand) * -1.0f;
+			info.m_LifeTimer = (m_DelayTimeMin + delay_time_step * (float)m_DelayCounter + Random.value * delay_time_rand) * -1.0f;
 			info.m_LifeTime = Random.Range(m_LifeTimeMin, m_LifeTimeMax);
 			info.m_StartScale = Random.Range(m_StartScaleMin, m_StartScaleMax);
 			info.m_EndScale = Random.Range(m_EndScaleMin, m_EndScaleMax);
