@@ -103,11 +103,6 @@ public class EffectDripping : EffectBase
 		UpdateParticle(delta_time);
 	}
 
-
-
-
-
-
 	//! パーティクル生成
 	void CreateParticle()
 	{
@@ -129,25 +124,6 @@ public class EffectDripping : EffectBase
 			m_ParticleNo = ParticleManage.CreateParticle(this.gameObject, m_ParticleNum, m_BaseMaterial, true);
 		}
 	}
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 
 	//! パーティクル情報生成
 	ParticleInfo CreateParticleInfo()

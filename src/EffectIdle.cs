@@ -93,11 +93,6 @@ public class EffectIdle : EffectBase
 		UpdateParticle(delta_time);
 	}
 
-
-
-
-
-
 	//! パーティクル生成
 	void CreateParticle()
 	{
@@ -118,25 +113,6 @@ public class EffectIdle : EffectBase
 			m_ParticleNo = ParticleManage.CreateParticle(this.gameObject, m_ParticleNum, m_BaseMaterial, false);
 		}
 	}
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 
 	//! パーティクル情報生成
 	ParticleInfo CreateParticleInfo()

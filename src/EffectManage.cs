@@ -13,11 +13,6 @@ public class EffectManage : MonoBehaviour
 
 	private static EffectManage	s_Instance = null;
 
-
-
-
-
-
 	//! エフェクト生成
 	public static int CreateEffect(eWhaleEffect eff_id)
 	{
@@ -79,17 +74,6 @@ public class EffectManage : MonoBehaviour
 
 		return -1;
 	}
-
-
-
-
-
-
-
-
-
-
-
 
 	//! 初期化
 	void Awake()

@@ -141,11 +141,6 @@ public class EffectSplash : EffectBase
 		UpdateParticle(delta_time);
 	}
 
-
-
-
-
-
 	//! パーティクル生成
 	void CreateParticle()
 	{
@@ -164,25 +159,6 @@ public class EffectSplash : EffectBase
 			m_ParticleNo = ParticleManage.CreateParticle(this.gameObject, m_ParticleNum, m_BaseMaterial, m_UVRandomRotate);
 		}
 	}
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 
 	//! パーティクル情報生成
 	ParticleInfo CreateParticleInfo()

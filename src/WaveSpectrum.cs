@@ -266,10 +266,6 @@ public class WaveSpectrum
 		return Mathf.Sqrt( 9.81f * k * ( 1.0f + sqr( k / WAVE_KM ) ) );
 	}
 
-
-
-
-
 	private void InitSpectrum(float t)
 	{
 		for (int i = 0; i < m_Size; i++) {
