@@ -39,20 +39,16 @@ public class FirstDemo : StateBehaviour
 		m_Camera = cam;
     }
 
-	/// <summary>
-	/// Compared against the numeric value of End in eState, so this must change if the enum order
-	/// does.
-	/// </summary>
-	public bool IsEnd() { return 2 == m_Status; }
+	public bool IsEnd() { return (int)eState.End == m_Status; }
 
     // ---------------------------------------
     void Start()
     {
 		SetStateFuncs( new StateFuncs[]{
-			new StateFuncs( (ushort)eState.Standby, StateInit_Standby, StateExec_Standby, null        ),
-			new StateFuncs( (ushort)eState.Play,    StateInit_Play, StateExec_Play, StateExit_Play ),
-			new StateFuncs( (ushort)eState.End,     StateInit_End, null, null                      ),
-		} , (ushort)eState.Standby );
+			new StateFuncs( (int)eState.Standby, StateInit_Standby, StateExec_Standby, null        ),
+			new StateFuncs( (int)eState.Play,    StateInit_Play, StateExec_Play, StateExit_Play ),
+			new StateFuncs( (int)eState.End,     StateInit_End, null, null                      ),
+		} , (int)eState.Standby );
     }
 
 	private void Update()
@@ -81,7 +77,7 @@ public class FirstDemo : StateBehaviour
 			if( null == ResourceManage.GetData(m_LoadID) ) return;
 		}
 
-		ChangeState( (byte)eState.Play );
+		ChangeState( (int)eState.Play );
 	}
 
 	/// <summary>
@@ -138,12 +134,12 @@ public class FirstDemo : StateBehaviour
 	{
         if( null == m_Camera )
 		{
-			ChangeState( (byte)eState.End );
+			ChangeState( (int)eState.End );
 			return;
 		}
         if( m_FlashFade && Fader.IsEnd() )
 		{
-			ChangeState( (byte)eState.End );
+			ChangeState( (int)eState.End );
 			return;
 		}
 

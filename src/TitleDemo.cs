@@ -42,7 +42,7 @@ public class TitleDemo : StateBehaviour
 	// ---------------------------------------
 	// 問い合わせ
 	// ---------------------------------------
-	public bool						IsReady() { return 1 == m_Status; }
+	public bool						IsReady() { return (int)eState.Ready == m_Status; }
 	/// <summary>
 	/// Only a non-null camera starts playback; otherwise the state stays as it is.
 	/// </summary>
@@ -52,7 +52,7 @@ public class TitleDemo : StateBehaviour
 		{
 			m_Camera = cam;
 			// 再生開始
-			ChangeState( (ushort)eState.Play );
+			ChangeState( (int)eState.Play );
 			return true;
 		}
 	
@@ -61,7 +61,7 @@ public class TitleDemo : StateBehaviour
 	/// <summary>
 	/// Returning to Ready runs StateExit_Play, which restores and releases the camera.
 	/// </summary>
-	public void						Stop() { ChangeState( (ushort)eState.Ready ); }
+	public void						Stop() { ChangeState( (int)eState.Ready ); }
 
     // ---------------------------------------
     void Start()
@@ -69,10 +69,10 @@ public class TitleDemo : StateBehaviour
 
 		m_Camera = null;
 		SetStateFuncs( new StateFuncs[]{
-			new StateFuncs( (ushort)eState.Standby, StateInit_Standby, StateExec_Standby, null         ),
-			new StateFuncs( (ushort)eState.Ready,   null,              null,                     null ),
-			new StateFuncs( (ushort)eState.Play,    StateInit_Play,    StateExec_Play,    StateExit_Play ),
-		} , (ushort)eState.Standby );
+			new StateFuncs( (int)eState.Standby, StateInit_Standby, StateExec_Standby, null         ),
+			new StateFuncs( (int)eState.Ready,   null,              null,                     null ),
+			new StateFuncs( (int)eState.Play,    StateInit_Play,    StateExec_Play,    StateExit_Play ),
+		} , (int)eState.Standby );
     }
 
 	private void Update()
@@ -133,7 +133,7 @@ public class TitleDemo : StateBehaviour
 			}
 		}
 		
-		ChangeState( (byte)eState.Ready );
+		ChangeState( (int)eState.Ready );
 	}
 
 	/// <summary>
