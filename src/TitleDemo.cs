@@ -87,20 +87,19 @@ public class TitleDemo : StateBehaviour
 	private void StateInit_Standby()
 	{
 		{
-			// A local counter shadows the field so the field is set only once both arrays have
-			// been filled.
-			int m_Whale_Num = 0;
+			// A local counter keeps the field unset until both arrays have been filled.
+			int whale_num = 0;
 			eStageID stage_id = (eStageID)SaveData.GetLastStageNo();
 			eWhaleType[] used_whale = DemoDB.GetUsedWhale();
 			foreach( eWhaleType whale_type in used_whale )
 			{
 				// Only whales with a positive appear rate on the last stage are counted; the
 				// second pass below must apply the same test so the array is filled exactly.
-				if( 0.0f < MapDB.GetWhaleAppearRate( stage_id, whale_type ) ) m_Whale_Num ++;
+				if( 0.0f < MapDB.GetWhaleAppearRate( stage_id, whale_type ) ) whale_num ++;
 			}
 
-			m_Whale_Type   = new eWhaleType[m_Whale_Num];
-			m_Whale_LoadID = new   int     [m_Whale_Num];
+			m_Whale_Type   = new eWhaleType[whale_num];
+			m_Whale_LoadID = new   int     [whale_num];
 
 			int idx = 0;
 			foreach( eWhaleType whale_type in used_whale )
@@ -108,12 +107,12 @@ public class TitleDemo : StateBehaviour
 				if( 0.0f < MapDB.GetWhaleAppearRate( stage_id, whale_type ) ) m_Whale_Type[idx ++] = whale_type;
 			}
 
-			for( int i=0; i<m_Whale_Num; ++i )
+			for( int i=0; i<whale_num; ++i )
 			{
 				m_Whale_LoadID[i] = ResourceManage.LoadWhale( m_Whale_Type[i] );
 			}
 
-			this.m_Whale_Num = m_Whale_Num;
+			m_Whale_Num = whale_num;
 		}
 
 		WDebug.Log( "Demo Whale Num = " + m_Whale_Num );
@@ -225,8 +224,8 @@ public class TitleDemo : StateBehaviour
 			if( null != attach_set )
 			{
 				// 最終的に表示対象とするモデルと行動の取得
-				int[] unknown_whale_table = new int[attach_set.Length];
-				int unknown_whale_idx = 0;
+				int[] candidate_table = new int[attach_set.Length];
+				int candidate_num = 0;
 				for( int i=0; i<attach_set.Length; ++i )
 				{
 					for( int k=0; k<m_Whale_Num; ++k )
@@ -235,8 +234,8 @@ public class TitleDemo : StateBehaviour
 						// per loaded whale even if it was not.
 						if( attach_set[i].whale_type == m_Whale_Type[k] || 0.3f > Random.value )
 						{
-							unknown_whale_table[unknown_whale_idx] = i;
-							unknown_whale_idx ++;
+							candidate_table[candidate_num] = i;
+							candidate_num ++;
 							break;
 						}
 					}
@@ -244,7 +243,7 @@ public class TitleDemo : StateBehaviour
 
 				// With no candidates the range is empty and index 0 of the table is used, which
 				// defaults to the first set.
-				DemoDB.AttachSet display_set = attach_set[ unknown_whale_table[ Random.Range(0, unknown_whale_idx) ] ];
+				DemoDB.AttachSet display_set = attach_set[ candidate_table[ Random.Range(0, candidate_num) ] ];
 				
 				// If the chosen set's whale was not loaded, no whales are created and the demo
 				// plays camera only.
