@@ -181,7 +181,7 @@ public class ScreenShot : StateBehaviour
 		case eSelect.Whale:
 			// Loops over 24 whale types; only species with an appear rate above zero on this map
 			// get a button.
-			for(int i = 0;i < 24;i++){
+			for(int i = 0;i < (int)eWhaleType.None;i++){
 				if(0.0f >= MapDB.GetWhaleAppearRate(m_StageID, (eWhaleType)i)){ continue; }
 
 				if(GUILayout.Button(WhaleDB.GetWhaleName_JP((eWhaleType)i), GUILayout.Width(buttonWidth), GUILayout.Height(lineHeight * 0.6f))){
@@ -241,7 +241,7 @@ public class ScreenShot : StateBehaviour
 				GUILayout.BeginVertical();
 				for(int j = 0;j < 6;j++){
 					int idx = i * 6 + j;
-					if(29 <= idx){ continue; }
+					if((int)eWhaleMotion.None <= idx){ continue; }
 
 					string name = WhaleMotion.GetMotionName((eWhaleMotion)idx);
 					// A motion button only appears when the model actually has a clip by that

@@ -180,14 +180,14 @@ public class SeqIllustBook : StateBehaviour
 			// loaded only once, even if this runs again.
 			if (null == m_WhaleLosdID)
 			{
-				m_WhaleLosdID = new int[24];
-				for (int i = 0; i < 24; ++ i)
+				m_WhaleLosdID = new int[(int)eWhaleType.None];
+				for (int i = 0; i < (int)eWhaleType.None; ++ i)
 				{
 					m_WhaleLosdID[i] = -1;
 				}
 			}
 
-			for (int i = 0; i < 24; ++ i)
+			for (int i = 0; i < (int)eWhaleType.None; ++ i)
 			{
 				if (null != m_BtnIcon[i])
 				{
@@ -383,7 +383,7 @@ public class SeqIllustBook : StateBehaviour
 
 		if (null != m_BtnIcon)
 		{
-			for (int i = 0; i < 24; ++ i)
+			for (int i = 0; i < (int)eWhaleType.None; ++ i)
 			{
 				if (null != m_BtnIcon[i])
 				{
