@@ -28,7 +28,7 @@ public class CameraAdjuster : MonoBehaviour
                 }
             }
 
-            m_BannerRect	= new Rect( 0, 0, (int)Screen.width, iPhoneBannerSizeH );
+            m_BannerRect	= new Rect( 0, 0, Screen.width, iPhoneBannerSizeH );
 
             m_BannerRectInit = true;
         }

@@ -28,7 +28,7 @@ public class DemoPlayer : MonoBehaviour
 			root.transform.localRotation = Quaternion.identity;
 			root.transform.localScale    = Vector3.one;
 
-			DemoPlayer player = (DemoPlayer)root.AddComponent<DemoPlayer>();
+			DemoPlayer player = root.AddComponent<DemoPlayer>();
 			if( null != player )
 			{
 				player.m_Camera      = camera;

@@ -370,8 +370,8 @@ public class SeqAlbum : StateBehaviour
 			Vector3 list_pos = m_ThumbnailRoot.transform.localPosition;
 			float pos_x = InputManage.GetScreenPos().x;
 			
-			float scr_w = (float)Screen.width;
-			float scr_h = (float)PhotoManage.GetPhotoHeight();
+			float scr_w = Screen.width;
+			float scr_h = PhotoManage.GetPhotoHeight();
 			float aspec = scr_w / scr_h;
 			// Drag distance is turned into world units with the same screen-width to photo-height
 			// scale as width_size. A drag across the full screen width moves one full page.
@@ -643,10 +643,10 @@ public class SeqAlbum : StateBehaviour
 			Vector3 view_pos = m_PreviewRoot.transform.localPosition;
 			float pos_x = InputManage.GetScreenPos().x;
 			
-			float scr_w = (float)Screen.width;
+			float scr_w = Screen.width;
 			// This uses the screen height, while the list drag uses the photo height. A full-width
 			// drag here moves about one photo only when the two heights are equal.
-			float scr_h = (float)Screen.height;
+			float scr_h = Screen.height;
 			float aspec = scr_w / scr_h;
 			float value = (pos_x - m_ListStartPosX) / scr_w * aspec * 2f;
 			if(((0 == m_Photo_No) && (0<value)) || (((m_Photo_Num-1) == m_Photo_No) && (0>value))){

@@ -68,7 +68,7 @@ public class SeqIllustBook : StateBehaviour
 		// One list page spans the screen aspect times 2 in world units, negative so page n sits at
 		// n * m_ListPosX; e.g. 1920/1080 gives about -3.56. It must be set before the icon pages
 		// are placed below.
-		m_ListPosX = ((float)Screen.width / (float)PhotoManage.GetPhotoHeight()) * -2f;
+		m_ListPosX = ((float)Screen.width / PhotoManage.GetPhotoHeight()) * -2f;
 		
 		// UI.
 		GameObject IllustBookUI_obj = GameObject.Instantiate(Prefab_IllustBookUI, Vector3.zero, Quaternion.identity) as GameObject;

@@ -81,7 +81,7 @@ public class SeqSave : StateBehaviour {
 			m_PrevCheck		= new Easy2DButton[photo_num];
 			// -----------------------------
 
-			float	screenWidth	= (float)Screen.width / (float)PhotoManage.GetPhotoHeight() * 2.0f;
+			float	screenWidth	= (float)Screen.width / PhotoManage.GetPhotoHeight() * 2.0f;
 			// The layout holds 12 slots, Pict01..Pict12, in a 4x3 grid; photos beyond 12 get array
 			// entries but no thumbnail, and with photo_num > 12 StateExec_List would read unset
 			// m_Check entries.
@@ -100,7 +100,7 @@ public class SeqSave : StateBehaviour {
 					Vector3 pos	= Vector3.zero;
 					// Columns 0..3 map to offsets -0.75, -0.25, 0.25, 0.75, scaled by the screen
 					// width to photo height ratio.
-					pos.x = ((0.5f * x) - 0.75f ) * ((float)Screen.width / (float)PhotoManage.GetPhotoHeight());
+					pos.x = ((0.5f * x) - 0.75f ) * ((float)Screen.width / PhotoManage.GetPhotoHeight());
 					// Rows 0..2 map to y = 0.5, 0, -0.5, top row first.
 					pos.y = ((0.5f * y) - 0.5f) * -1.0f;
 					pictRoot.transform.localPosition = pos;
@@ -110,7 +110,7 @@ public class SeqSave : StateBehaviour {
 					
 					m_Check[i] = Utility.SearchChild(pictRoot, "Check").GetComponent<Easy2DButton>();
 					m_Check[i].SetTexture("Btn_CheckOFF");
-					m_Check[i].transform.localPosition = new Vector3(((float)thumb.width/(float)thumb.height) * 0.2f, 0.2f, -0.1f);
+					m_Check[i].transform.localPosition = new Vector3(((float)thumb.width/thumb.height) * 0.2f, 0.2f, -0.1f);
 
 					m_IsCheck[i] = false;
 
@@ -131,7 +131,7 @@ public class SeqSave : StateBehaviour {
 						m_Preview[i].gameObject.SetActive(true);
 
 						m_PrevCheck[i] = Utility.SearchChild(preview, "Check").GetComponent<Easy2DButton>();
-						m_PrevCheck[i].transform.localPosition = new Vector3((float)thumb.width/(float)thumb.height, 1.0f, -0.1f);
+						m_PrevCheck[i].transform.localPosition = new Vector3((float)thumb.width/thumb.height, 1.0f, -0.1f);
 						m_PrevCheck[i].transform.localRotation= Quaternion.identity;
 						m_PrevCheck[i].transform.localScale	= Vector3.one * 2.0f;
 						m_PrevCheck[i].m_GUICamera = m_GUICamera;
@@ -221,7 +221,7 @@ public class SeqSave : StateBehaviour {
 		m_PreviewRoot.SetActive(true);
 		// 現在写真の位置に移動.
 		Vector3	pos	= m_PreviewRoot.transform.localPosition;
-		pos.x = m_Index * -1.0f * ((float)Screen.width / (float)PhotoManage.GetPhotoHeight() * 2.0f);
+		pos.x = m_Index * -1.0f * ((float)Screen.width / PhotoManage.GetPhotoHeight() * 2.0f);
 		m_PreviewRoot.transform.localPosition = pos;
 	}
 	void StateExec_Preview(){
@@ -229,7 +229,7 @@ public class SeqSave : StateBehaviour {
 		bool		click		= InputManage.GetButtonClick();
 		Vector3		screenPos	= InputManage.GetScreenPosRaw();
 		
-		float screenWidth = (float)Screen.width / (float)PhotoManage.GetPhotoHeight() * 2.0f;
+		float screenWidth = (float)Screen.width / PhotoManage.GetPhotoHeight() * 2.0f;
 
 		if( null != m_PreviewRoot ){
 			Vector3 pos		= m_PreviewRoot.transform.localPosition;

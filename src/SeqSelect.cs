@@ -301,7 +301,7 @@ public class SeqSelect : StateBehaviour {
 
 		// The texture path is 1-based to match the icon names, for example stage_no 2 loads
 		// Flyer/WorldPct_03.
-		Texture2D tex = Resources.Load<Texture2D>(string.Format("Flyer/WorldPct_{0:00}",stage_no+1)) as Texture2D;
+		Texture2D tex = Resources.Load<Texture2D>(string.Format("Flyer/WorldPct_{0:00}",stage_no+1));
 		m_FlyerImage.SetTexture(tex);
 
 		if( SaveData.CheckMapLock(stage_no) ){

@@ -560,7 +560,7 @@ public class SeqStage : StateBehaviour {
 		// シャッター
 		else if (null != m_Shutter && m_Shutter.IsClick(is_hold, touch_pos)) {
 			// Result returns to whichever state took the photo, Wathing or AFExec.
-			m_ReturnState	= (int)m_Status;
+			m_ReturnState	= m_Status;
 			SoundManage.SE_Shutter();
 			ChangeState((int)eState.Take);
 			return;
@@ -740,12 +740,12 @@ public class SeqStage : StateBehaviour {
 				ChangeState((int)eState.ExitDemo);
 			}
 			else if (null != m_Shutter && m_Shutter.IsClick(is_hold, touch_pos)) {
-				m_ReturnState	= (int)m_Status;
+				m_ReturnState	= m_Status;
 				SoundManage.SE_Shutter();
 				ChangeState((int)eState.Take);
 			}
 			else if (InputManage.GetButtonClick()) {
-				m_ReturnState	= (int)m_Status;
+				m_ReturnState	= m_Status;
 				SoundManage.SE_Shutter();
 				ChangeState((int)eState.Take);
 			}
