@@ -182,8 +182,7 @@ public class SeqSelect : StateBehaviour {
 		GlobalDataManage.ClearLoading();
 
 
-		// The last argument 0 is the start state, eState.FadeIn. Each row's id must equal its
-		// eState value.
+		// The last argument is the start state. Each row's id must equal its eState value.
 		SetStateFuncs( new StateFuncs[]{
 			new StateFuncs( (int)eState.FadeIn,		new StateFunc(StateInit_FadeIn),	new StateFunc(StateExec_FadeIn) ),
 			new StateFuncs( (int)eState.Roll,		new StateFunc(StateInit_Roll),		new StateFunc(StateExec_Roll) ),
@@ -193,7 +192,7 @@ public class SeqSelect : StateBehaviour {
 			new StateFuncs( (int)eState.PointAnime,	new StateFunc(StateInit_PointAnime),new StateFunc(StateExec_PointAnime) ),
 			new StateFuncs( (int)eState.AppStore,	new StateFunc(StateInit_AppStore),	new StateFunc(StateExec_AppStore),	new StateFunc(StateExit_AppStore) ),
 			new StateFuncs( (int)eState.Return,		new StateFunc(StateInit_Return),	new StateFunc(StateExec_Return) )
-			}, 0 );
+			}, (int)eState.FadeIn );
 	}
 
 	// Update is called once per frame

@@ -60,7 +60,7 @@ public class SeqSetting : StateBehaviour {
 			new StateFuncs( (int)eState.Restore,	new StateFunc(StateInit_Restore),	new StateFunc(StateExec_Restore) ),
 			new StateFuncs( (int)eState.FadeOut,	new StateFunc(StateInit_FadeOut),	new StateFunc(StateExec_FadeOut) ),
 			new StateFuncs( (int)eState.ParentalGate,new StateFunc(StateInit_ParentalGate),	new StateFunc(StateExec_ParentalGate),	new StateFunc(StateExit_ParentalGate) )
-		}, 0 );
+		}, (int)eState.Standby );
 	}
 	
 	// Update is called once per frame
