@@ -360,7 +360,7 @@ public class ScreenShot : StateBehaviour
 	/**
 	 * カメラ位置を設定
 	 */
-	private void UpdateCamera(float fwd = 0.0f, float lft = 0.0f)
+	private void UpdateCamera(float fwd = 0.0f, float rgt = 0.0f)
 	{
 		if(null != m_Camera){
 			// Height kept between 1 and 100 so the camera stays above the water.
@@ -368,16 +368,16 @@ public class ScreenShot : StateBehaviour
 			m_Camera.transform.localEulerAngles = new Vector3(m_Camera_RotX, m_Camera_RotY, 0.0f);
 			// Since this runs per GUI event, deltaTime may be applied more than once per frame.
 			fwd *= Time.deltaTime;
-			lft *= Time.deltaTime;
+			rgt *= Time.deltaTime;
 
 			Vector3 cF = m_Camera.transform.forward;
 			Vector3 cR = m_Camera.transform.right;
 			Vector3 pos = m_Camera.transform.localPosition;
 			// Movement uses only the x and z of forward and right, so tilting the camera never
 			// changes height; height comes only from m_Camera_PosY.
-			pos.x += cF.x * fwd + cR.x * lft;	// カメラを傾けてから移動するとどうなるだろうかと思って
+			pos.x += cF.x * fwd + cR.x * rgt;	// カメラを傾けてから移動するとどうなるだろうかと思って
 			pos.y = m_Camera_PosY;
-			pos.z += cF.z * fwd + cR.z * lft;
+			pos.z += cF.z * fwd + cR.z * rgt;
 			m_Camera.transform.position = pos;
 
 			if(null != m_Whale_Inst){

@@ -191,18 +191,18 @@ public class SeqIllustBook : StateBehaviour
 			{
 				if (null != m_BtnIcon[i])
 				{
-					bool bLock = SaveData.CheckWhaleLock((eWhaleType)i);
+					bool bUnlocked = SaveData.CheckWhaleLock((eWhaleType)i);
 		
 					Easy2DSprite sp = m_BtnIcon[i].gameObject.GetComponent<Easy2DSprite>();
 					if (null != sp)
 					{
-						sp.SetTexture((bLock)? "Btn_WhaleA" : "Btn_WhaleB");
+						sp.SetTexture((bUnlocked)? "Btn_WhaleA" : "Btn_WhaleB");
 					}
 		
 					GameObject whale = Utility.SearchChild(m_BtnIcon[i].gameObject, "Whale");
-					whale.SetActive(bLock);
+					whale.SetActive(bUnlocked);
 
-					if (bLock)
+					if (bUnlocked)
 					{
 						// Only unlocked whales get loaded, and StateInit_Detail reads this ID;
 						// icons for locked whales cannot be clicked, so a -1 ID is never used
@@ -387,8 +387,8 @@ public class SeqIllustBook : StateBehaviour
 			{
 				if (null != m_BtnIcon[i])
 				{
-					bool bLock = SaveData.CheckWhaleLock((eWhaleType)i);
-					if (bLock && m_BtnIcon[i].IsClick(isTouch, touchPoint))
+					bool bUnlocked = SaveData.CheckWhaleLock((eWhaleType)i);
+					if (bUnlocked && m_BtnIcon[i].IsClick(isTouch, touchPoint))
 					{
 						m_WhaleType = i;
 						SoundManage.SE_MenuDecide();
