@@ -147,13 +147,13 @@ public class SeqAlbum : StateBehaviour
 			if(obj != null){
 				Vector3 pos = Vector3.zero;
 				int page = i / 6;
-				int wid = i % 3;
-				int vert = (i / 3) % 2;
+				int col = i % 3;
+				int row = (i / 3) % 2;
 				// Each page is one width_size wide. Slot i sits on page i/6, in column i%3 at
 				// -0.3, 0 or +0.3 of a width, and row (i/3)%2 at y 0.3 or -0.4. Example: i=7 gives
 				// page 1, column 1, bottom row, x = width_size.
-				pos.x = width_size * page + width_size * (wid == 0 ? -0.3f : (wid == 1 ? 0f : 0.3f));
-				pos.y = (vert == 0) ? 0.3f : -0.4f;
+				pos.x = width_size * page + width_size * (col == 0 ? -0.3f : (col == 1 ? 0f : 0.3f));
+				pos.y = (row == 0) ? 0.3f : -0.4f;
 				obj.transform.localPosition = pos;
 				obj.transform.localRotation = Quaternion.identity;
 				obj.transform.localScale = Vector3.one;

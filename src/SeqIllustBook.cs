@@ -462,14 +462,14 @@ public class SeqIllustBook : StateBehaviour
 		if (null != m_ScaleObject)
 		{
 			// ï…ÇªÇÃëÂÇ´Ç≥ÇÃÉXÉPÅ[Éã
-			float tmp_max = WhaleDB.GetWhaleSize_Max((eWhaleType)m_WhaleType);
-			float tmp_sc = 1f / tmp_max;
+			float max_size = WhaleDB.GetWhaleSize_Max((eWhaleType)m_WhaleType);
+			float scale = 1f / max_size;
 			m_ScaleObject.SetActive(true);
-			m_ScaleObject.transform.localScale = new Vector3(tmp_sc, tmp_sc, tmp_sc);
+			m_ScaleObject.transform.localScale = new Vector3(scale, scale, scale);
 			// Marker scale is 1/max size, so it shows a 1 m object relative to the whale; e.g. a
 			// 25 m whale gives scale 0.04 and lerp t = 0.48. Sizes above 51 m push t past 1, which
 			// Vector3.Lerp clamps to the max position.
-			m_ScaleObject.transform.localPosition = Vector3.Lerp( g_Scale1m_Min_Pos, g_Scale1m_Max_Pos, (tmp_max - 1f) / 50f );
+			m_ScaleObject.transform.localPosition = Vector3.Lerp( g_Scale1m_Min_Pos, g_Scale1m_Max_Pos, (max_size - 1f) / 50f );
 		}
 
 		

@@ -293,8 +293,8 @@ public class SeqSave : StateBehaviour {
 		}
 		else if( InputManage.GetButtonRelease() ){
 			float acc		= InputManage.GetAccVec().x;
-			float ind		= m_PreviewRoot.transform.localPosition.x;
-			float dt		= (ind - m_Index * -1.0f * screenWidth);
+			float now_x		= m_PreviewRoot.transform.localPosition.x;
+			float dt		= (now_x - m_Index * -1.0f * screenWidth);
 			int		sel		= m_Index;
 			// フリック.
 			if( 8.0f < acc ){

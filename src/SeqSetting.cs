@@ -220,17 +220,17 @@ public class SeqSetting : StateBehaviour {
 	}
 
 	void SetupUI(){
-		GameObject prefab;
+		GameObject ui_root;
 
 		// 設定用UIのインスタンス化
-		prefab = Instantiate( Prefab_SettingUI, Vector3.zero, Quaternion.identity ) as GameObject;
-		if( null != prefab ){
+		ui_root = Instantiate( Prefab_SettingUI, Vector3.zero, Quaternion.identity ) as GameObject;
+		if( null != ui_root ){
 			GameObject obj;
 
-			m_Btn_Back		= Utility.SearchChild(prefab,"Btn_Back").GetComponent<Easy2DButton>();
+			m_Btn_Back		= Utility.SearchChild(ui_root,"Btn_Back").GetComponent<Easy2DButton>();
 
 			// バナー
-			obj				= Utility.SearchChild(prefab,"Banner");
+			obj				= Utility.SearchChild(ui_root,"Banner");
 			m_Btn_Banner	= Utility.SearchChild(obj,g_Btn_OnOff).GetComponent<Easy2DButton>();
 			// CheckBannerLock true means ads were removed, so the banner button shows Off and
 			// greyed. Camera and tutorial use the opposite mapping, where true shows On.
@@ -241,21 +241,21 @@ public class SeqSetting : StateBehaviour {
 			Utility.SetText(m_Text_Banner,TextDB.GetText(SaveData.CheckBannerLock() ? TextDB.g_Setting_Button_OFF : TextDB.g_Setting_Button_ON));
 
 			// カメラ
-			obj				= Utility.SearchChild(prefab,"Camera");
+			obj				= Utility.SearchChild(ui_root,"Camera");
 			m_Btn_Camera	= Utility.SearchChild(obj,g_Btn_OnOff).GetComponent<Easy2DButton>();
 			m_Btn_Camera.SetTexture( SaveData.CheckCameraRev() ? g_Btn_On : g_Btn_Off );
 			m_Text_Camera	= Utility.SearchChild(m_Btn_Camera.gameObject,"Test");
 			Utility.SetText(m_Text_Camera,TextDB.GetText(SaveData.CheckCameraRev() ? TextDB.g_Setting_Button_ON : TextDB.g_Setting_Button_OFF));
 
 			// チュートリアル
-			obj				= Utility.SearchChild(prefab,"Tutorial");
+			obj				= Utility.SearchChild(ui_root,"Tutorial");
 			m_Btn_Tutorial	= Utility.SearchChild(obj,g_Btn_OnOff).GetComponent<Easy2DButton>();
 			m_Btn_Tutorial.SetTexture( SaveData.CheckReTutorial() ? g_Btn_On : g_Btn_Off );
 			m_Text_Tutorial	= Utility.SearchChild(m_Btn_Tutorial.gameObject,"Test");
 			Utility.SetText(m_Text_Tutorial,TextDB.GetText(SaveData.CheckReTutorial() ? TextDB.g_Setting_Button_ON : TextDB.g_Setting_Button_OFF));
 
 			// リストア
-			obj				= Utility.SearchChild(prefab,"Restore");	// リストアはたとえ課金済でも必ず押下できるように(OFFにしない)
+			obj				= Utility.SearchChild(ui_root,"Restore");	// リストアはたとえ課金済でも必ず押下できるように(OFFにしない)
 			m_Btn_Restore	= Utility.SearchChild(obj,g_Btn_OnOff).GetComponent<Easy2DButton>();
 			// The restore button always uses the same texture and is never greyed, so it stays
 			// pressable even after purchase.
@@ -264,10 +264,10 @@ public class SeqSetting : StateBehaviour {
 			Utility.SetText(m_Text_Restore,TextDB.GetText(TextDB.g_Setting_Button_SignIN));
 
 
-			obj = Utility.SearchChild(prefab,"ParentalGate");
+			obj = Utility.SearchChild(ui_root,"ParentalGate");
 			obj.SetActive(false);
 			m_ParentalGateUI = obj;
-			m_UIRoot = prefab;
+			m_UIRoot = ui_root;
 		}
 	}
 }

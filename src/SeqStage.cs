@@ -914,7 +914,7 @@ public class SeqStage : StateBehaviour {
 			m_Result_Icon.gameObject.SetActive(false);
 			m_Result_New.SetActive(false);
 		}
-		string[] modes		= new string[] {
+		string[] rank_names	= new string[] {
 			"Rank_S",
 			"Rank_A",
 			"Rank_B",
@@ -922,16 +922,16 @@ public class SeqStage : StateBehaviour {
 			"Rank_D",
 		};
 		// Rank values 0 to 4 map to S to D. Any other value is out of range.
-		m_Result_Rank[0].SetTexture(modes[(int)m_Result_Info.rarity_rank]);
+		m_Result_Rank[0].SetTexture(rank_names[(int)m_Result_Info.rarity_rank]);
 		m_Result_Rank[0].gameObject.SetActive(false);
-		m_Result_Rank[1].SetTexture(modes[(int)m_Result_Info.size_rank]);
+		m_Result_Rank[1].SetTexture(rank_names[(int)m_Result_Info.size_rank]);
 		m_Result_Rank[1].gameObject.SetActive(false);
-		m_Result_Rank[2].SetTexture(modes[(int)m_Result_Info.action_rank]);
+		m_Result_Rank[2].SetTexture(rank_names[(int)m_Result_Info.action_rank]);
 		m_Result_Rank[2].gameObject.SetActive(false);
 		Utility.SetText(m_Result_Action, string.Format(TextDB.GetText(TextDB.g_Result_Action_Format), m_Result_Info.action_name));
-		m_Result_Rank[3].SetTexture(modes[(int)m_Result_Info.timing_rank]);
+		m_Result_Rank[3].SetTexture(rank_names[(int)m_Result_Info.timing_rank]);
 		m_Result_Rank[3].gameObject.SetActive(false);
-		m_Result_Rank[4].SetTexture(modes[(int)m_Result_Info.total_rank]);
+		m_Result_Rank[4].SetTexture(rank_names[(int)m_Result_Info.total_rank]);
 		m_Result_Rank[4].gameObject.SetActive(false);
 
 		// 追加ポイント表示
@@ -1030,10 +1030,10 @@ public class SeqStage : StateBehaviour {
 			expo2				= 1.0f - (expo2 * expo2);
 			// The label slides to x = -1.3 × aspect, easing out, while rising to 0.45 easing in,
 			// shrinking and fading.
-			float s_pos			= Mathf.Lerp(-0.79f, -aspect * 1.3f, expo2);
-			float t_pos			= Mathf.Lerp(-1.02f, 0.45f, expo);
+			float pos_x			= Mathf.Lerp(-0.79f, -aspect * 1.3f, expo2);
+			float pos_y			= Mathf.Lerp(-1.02f, 0.45f, expo);
 			m_Result_AddPoint.transform.localScale		= Vector3.one * Mathf.Clamp01(1f - expo);
-			m_Result_AddPoint.transform.localPosition	= new Vector3(s_pos, t_pos, -1f);
+			m_Result_AddPoint.transform.localPosition	= new Vector3(pos_x, pos_y, -1f);
 			m_Result_AddPoint.SetColor(1f, 1f, 1f, 1f - expo);
 			if (rate >= 1f) {
 				m_TempTimer		= 0f;

@@ -423,13 +423,13 @@ public class SeqTitle : StateBehaviour
 		// passes, and at least 3 of maps 0–8 satisfy CheckMapLock.
 		if(SaveData.GetReviewCount() == 0) {
 			if (GlobalDataManage.CheckReview()) {
-				int score = 0;
+				int open_stage_num = 0;
 				for (int i = 0; i < 9; i++) {
 					if (SaveData.CheckMapLock(i)) {
-						score++;
+						open_stage_num++;
 					}
 				}
-				if (score >= 3) {
+				if (open_stage_num >= 3) {
 					m_ReviewEnable = true;
 		            AndroidMesWindow mes_win = gameObject.GetComponent<AndroidMesWindow>();
 		            if(null == mes_win){
