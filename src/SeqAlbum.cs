@@ -147,13 +147,13 @@ public class SeqAlbum : StateBehaviour
 			if(obj != null){
 				Vector3 pos = Vector3.zero;
 				int page = i / 6;
-				int wid = i % 3;
-				int vert = (i / 3) % 2;
+				int col = i % 3;
+				int row = (i / 3) % 2;
 				// Each page is one width_size wide. Slot i sits on page i/6, in column i%3 at
 				// -0.3, 0 or +0.3 of a width, and row (i/3)%2 at y 0.3 or -0.4. Example: i=7 gives
 				// page 1, column 1, bottom row, x = width_size.
-				pos.x = width_size * page + width_size * (wid == 0 ? -0.3f : (wid == 1 ? 0f : 0.3f));
-				pos.y = (vert == 0) ? 0.3f : -0.4f;
+				pos.x = width_size * page + width_size * (col == 0 ? -0.3f : (col == 1 ? 0f : 0.3f));
+				pos.y = (row == 0) ? 0.3f : -0.4f;
 				obj.transform.localPosition = pos;
 				obj.transform.localRotation = Quaternion.identity;
 				obj.transform.localScale = Vector3.one;
@@ -370,8 +370,8 @@ public class SeqAlbum : StateBehaviour
 			Vector3 list_pos = m_ThumbnailRoot.transform.localPosition;
 			float pos_x = InputManage.GetScreenPos().x;
 			
-			float scr_w = (float)Screen.width;
-			float scr_h = (float)PhotoManage.GetPhotoHeight();
+			float scr_w = Screen.width;
+			float scr_h = PhotoManage.GetPhotoHeight();
 			float aspec = scr_w / scr_h;
 			// Drag distance is turned into world units with the same screen-width to photo-height
 			// scale as width_size. A drag across the full screen width moves one full page.
@@ -643,10 +643,10 @@ public class SeqAlbum : StateBehaviour
 			Vector3 view_pos = m_PreviewRoot.transform.localPosition;
 			float pos_x = InputManage.GetScreenPos().x;
 			
-			float scr_w = (float)Screen.width;
+			float scr_w = Screen.width;
 			// This uses the screen height, while the list drag uses the photo height. A full-width
 			// drag here moves about one photo only when the two heights are equal.
-			float scr_h = (float)Screen.height;
+			float scr_h = Screen.height;
 			float aspec = scr_w / scr_h;
 			float value = (pos_x - m_ListStartPosX) / scr_w * aspec * 2f;
 			if(((0 == m_Photo_No) && (0<value)) || (((m_Photo_Num-1) == m_Photo_No) && (0>value))){

@@ -68,7 +68,7 @@ public class SeqIllustBook : StateBehaviour
 		// One list page spans the screen aspect times 2 in world units, negative so page n sits at
 		// n * m_ListPosX; e.g. 1920/1080 gives about -3.56. It must be set before the icon pages
 		// are placed below.
-		m_ListPosX = ((float)Screen.width / (float)PhotoManage.GetPhotoHeight()) * -2f;
+		m_ListPosX = ((float)Screen.width / PhotoManage.GetPhotoHeight()) * -2f;
 		
 		// UI.
 		GameObject IllustBookUI_obj = GameObject.Instantiate(Prefab_IllustBookUI, Vector3.zero, Quaternion.identity) as GameObject;
@@ -180,29 +180,29 @@ public class SeqIllustBook : StateBehaviour
 			// loaded only once, even if this runs again.
 			if (null == m_WhaleLosdID)
 			{
-				m_WhaleLosdID = new int[24];
-				for (int i = 0; i < 24; ++ i)
+				m_WhaleLosdID = new int[(int)eWhaleType.None];
+				for (int i = 0; i < (int)eWhaleType.None; ++ i)
 				{
 					m_WhaleLosdID[i] = -1;
 				}
 			}
 
-			for (int i = 0; i < 24; ++ i)
+			for (int i = 0; i < (int)eWhaleType.None; ++ i)
 			{
 				if (null != m_BtnIcon[i])
 				{
-					bool bLock = SaveData.CheckWhaleLock((eWhaleType)i);
+					bool bUnlocked = SaveData.CheckWhaleLock((eWhaleType)i);
 		
 					Easy2DSprite sp = m_BtnIcon[i].gameObject.GetComponent<Easy2DSprite>();
 					if (null != sp)
 					{
-						sp.SetTexture((bLock)? "Btn_WhaleA" : "Btn_WhaleB");
+						sp.SetTexture((bUnlocked)? "Btn_WhaleA" : "Btn_WhaleB");
 					}
 		
 					GameObject whale = Utility.SearchChild(m_BtnIcon[i].gameObject, "Whale");
-					whale.SetActive(bLock);
+					whale.SetActive(bUnlocked);
 
-					if (bLock)
+					if (bUnlocked)
 					{
 						// Only unlocked whales get loaded, and StateInit_Detail reads this ID;
 						// icons for locked whales cannot be clicked, so a -1 ID is never used
@@ -383,12 +383,12 @@ public class SeqIllustBook : StateBehaviour
 
 		if (null != m_BtnIcon)
 		{
-			for (int i = 0; i < 24; ++ i)
+			for (int i = 0; i < (int)eWhaleType.None; ++ i)
 			{
 				if (null != m_BtnIcon[i])
 				{
-					bool bLock = SaveData.CheckWhaleLock((eWhaleType)i);
-					if (bLock && m_BtnIcon[i].IsClick(isTouch, touchPoint))
+					bool bUnlocked = SaveData.CheckWhaleLock((eWhaleType)i);
+					if (bUnlocked && m_BtnIcon[i].IsClick(isTouch, touchPoint))
 					{
 						m_WhaleType = i;
 						SoundManage.SE_MenuDecide();
@@ -462,14 +462,14 @@ public class SeqIllustBook : StateBehaviour
 		if (null != m_ScaleObject)
 		{
 			// ï…ÇªÇÃëÂÇ´Ç≥ÇÃÉXÉPÅ[Éã
-			float tmp_max = WhaleDB.GetWhaleSize_Max((eWhaleType)m_WhaleType);
-			float tmp_sc = 1f / tmp_max;
+			float max_size = WhaleDB.GetWhaleSize_Max((eWhaleType)m_WhaleType);
+			float scale = 1f / max_size;
 			m_ScaleObject.SetActive(true);
-			m_ScaleObject.transform.localScale = new Vector3(tmp_sc, tmp_sc, tmp_sc);
+			m_ScaleObject.transform.localScale = new Vector3(scale, scale, scale);
 			// Marker scale is 1/max size, so it shows a 1 m object relative to the whale; e.g. a
 			// 25 m whale gives scale 0.04 and lerp t = 0.48. Sizes above 51 m push t past 1, which
 			// Vector3.Lerp clamps to the max position.
-			m_ScaleObject.transform.localPosition = Vector3.Lerp( g_Scale1m_Min_Pos, g_Scale1m_Max_Pos, (tmp_max - 1f) / 50f );
+			m_ScaleObject.transform.localPosition = Vector3.Lerp( g_Scale1m_Min_Pos, g_Scale1m_Max_Pos, (max_size - 1f) / 50f );
 		}
 
 		
