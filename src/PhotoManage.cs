@@ -72,11 +72,11 @@ public class PhotoManage : StateBehaviour
 	{
 		IsCheckSequence = true;
 		IsCheckResult = false;
-		int ww				= Screen.width;
-		int hh				= GetPhotoHeight();
+		int photo_width		= Screen.width;
+		int photo_height	= GetPhotoHeight();
 		// Thumbnail is 1/8 of the screen. 1136x640 gives 142x80.
-		int www 			= ww / ThumbSizeRatio;
-		int hhh 			= hh / ThumbSizeRatio;
+		int thumb_width		= photo_width / ThumbSizeRatio;
+		int thumb_height	= photo_height / ThumbSizeRatio;
 
 		if(null == LocalPhotoName)
 		{
@@ -84,7 +84,7 @@ public class PhotoManage : StateBehaviour
 		}
 
 		Color[] tmp_colors = null;
-		Texture2D tmp_photo	= new Texture2D( ww, hh, TextureFormat.RGB24, false );
+		Texture2D tmp_photo	= new Texture2D( photo_width, photo_height, TextureFormat.RGB24, false );
 		tmp_colors = tmp_photo.GetPixels();
 		for(int i=0;i<tmp_colors.Length;i++)
 		{
@@ -93,7 +93,7 @@ public class PhotoManage : StateBehaviour
 		tmp_photo.SetPixels(tmp_colors);
 		tmp_photo.Apply();
 
-		Texture2D tmp_thumb	= new Texture2D( www, hhh, TextureFormat.RGB24, false );
+		Texture2D tmp_thumb	= new Texture2D( thumb_width, thumb_height, TextureFormat.RGB24, false );
 		tmp_colors = tmp_thumb.GetPixels();
 		for(int i=0;i<tmp_colors.Length;i++)
 		{
@@ -159,21 +159,21 @@ public class PhotoManage : StateBehaviour
 			yield break;
 		}
 
-		int ww				= Screen.width;
-		int hh				= GetPhotoHeight();
-		int www 			= ww / ThumbSizeRatio;
-		int hhh 			= hh / ThumbSizeRatio;
+		int photo_width		= Screen.width;
+		int photo_height	= GetPhotoHeight();
+		int thumb_width		= photo_width / ThumbSizeRatio;
+		int thumb_height	= photo_height / ThumbSizeRatio;
 
-		Texture2D tmp_photo	= new Texture2D( ww, hh, TextureFormat.RGB24, false );
+		Texture2D tmp_photo	= new Texture2D( photo_width, photo_height, TextureFormat.RGB24, false );
 		// The rect starts at the bottom-left, so the strip removed by GetPhotoHeight is at the
 		// top.
-		tmp_photo.ReadPixels( new Rect (0, 0, ww, hh), 0, 0 );
+		tmp_photo.ReadPixels( new Rect (0, 0, photo_width, photo_height), 0, 0 );
 		tmp_photo.Apply();
 
-		Texture2D tmp_thumb	= new Texture2D( www, hhh, TextureFormat.RGB24, false );
-		for(int x=0;x<www;x++)
+		Texture2D tmp_thumb	= new Texture2D( thumb_width, thumb_height, TextureFormat.RGB24, false );
+		for(int x=0;x<thumb_width;x++)
 		{
-			for(int y=0;y<hhh;y++)
+			for(int y=0;y<thumb_height;y++)
 			{
 				// Point-samples every 8th pixel, with no filtering.
 				tmp_thumb.SetPixel(x,y,tmp_photo.GetPixel(x*ThumbSizeRatio,y*ThumbSizeRatio));
