@@ -227,7 +227,6 @@ public class PhotoManage : StateBehaviour
 				int logo_width		= (int)(logo_tex.width*scale);
 				int logo_height		= (int)(logo_tex.height*scale);
 				int logo_x			= tmp_photo.width-logo_width;
-				int logo_y			= tmp_photo.height-logo_height;
 				for(int x=0;x<tmp_photo.width;x++)
 				{
 					for(int y=0;y<tmp_photo.height;y++)
@@ -269,7 +268,6 @@ public class PhotoManage : StateBehaviour
 				int logo_width		= (int)(logo_tex.width*scale);
 				int logo_height		= (int)(logo_tex.height*scale);
 				int logo_x			= tmp_photo.width-logo_width;
-				int logo_y			= tmp_photo.height-logo_height;
 				for(int x=0;x<tmp_photo.width;x++)
 				{
 					for(int y=0;y<tmp_photo.height;y++)
