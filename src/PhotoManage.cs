@@ -244,11 +244,11 @@ public class PhotoManage : StateBehaviour
 				}
 
 				tmp_photo.Apply();
-				string file_path_jpg	= "Photo_"+photo_name;
-				if(FileManage.SavePhoto(tmp_photo,file_path_jpg,false))
+				string file_name		= "Photo_"+photo_name;
+				if(FileManage.SavePhoto(tmp_photo,file_name,false))
 				{
 					Destroy(tmp_photo);
-					return dir_path+file_path_jpg;
+					return dir_path+file_name;
 				}
 			}
 			Destroy(tmp_photo);
@@ -284,13 +284,13 @@ public class PhotoManage : StateBehaviour
 				}
 
 				tmp_photo.Apply();
-				string file_path_jpg	= dir+"Photo_"+photo_name;
-				if(FileManage.SavePhotoPath(tmp_photo,file_path_jpg,false))
+				string file_path		= dir+"Photo_"+photo_name;
+				if(FileManage.SavePhotoPath(tmp_photo,file_path,false))
 				{
 					Destroy(tmp_photo);
-					return file_path_jpg;
+					return file_path;
 				}
-				WDebug.Log(file_path_jpg);
+				WDebug.Log(file_path);
 			}
 			Destroy(tmp_photo);
 		}
