@@ -87,8 +87,7 @@ public class SaveData
 			m_PhotoNum = FileManage.FileLoadInt();
 			// The list gets 12 spare slots beyond the stored photos, matching the 12 that Init
 			// allocates, so AddPhoto can append without growing at once.
-			int num = m_PhotoNum + 12;
-			m_PhotoList = new string[num];
+			m_PhotoList = new string[m_PhotoNum + 12];
 			for (i = 0; i < m_PhotoNum; i++) {
 				m_PhotoList[i] = FileManage.FileLoadString();
 			}

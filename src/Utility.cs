@@ -209,8 +209,7 @@ public class Utility
 		float sub_ang = aim_deg - start_deg;
 		sub_ang = SignHalfAngDeg(sub_ang);
 		// 目標値に近づける
-		float ret = start_deg + sub_ang * app_rate;
-		return ret;
+		return start_deg + sub_ang * app_rate;
 	}
 
 	//************************************************************
