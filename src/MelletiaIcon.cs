@@ -14,7 +14,7 @@ public class MelletiaIcon : MonoBehaviour
     /// <summary>
     /// シングルトン用
     /// </summary>
-    private static MelletiaIcon s_inctance;
+    private static MelletiaIcon s_Instance;
 
     /// <summary>
     /// アイコンのリスト
@@ -55,13 +55,13 @@ public class MelletiaIcon : MonoBehaviour
     /// </summary>
 	private void Awake()
 	{
-		if( null == s_inctance )
+		if( null == s_Instance )
 		{
-			s_inctance = this;
+			s_Instance = this;
 			//--- ゲームオブジェクトのDontDestroyOn.
-			DontDestroyOnLoad( s_inctance.gameObject );
+			DontDestroyOnLoad( s_Instance.gameObject );
 		}
-		else if( this != s_inctance )
+		else if( this != s_Instance )
 		{
 			//--- 既に自身は存在しているので破棄.
 			Destroy( gameObject );
@@ -86,9 +86,9 @@ public class MelletiaIcon : MonoBehaviour
     /// <returns>アイコンのリスト</returns>
 	public static Texture2D[] GetIconList()
 	{
-		if( s_inctance == null ) return null;
-        if( ! s_inctance.m_load ) return null;
-		return s_inctance.m_IconList.ToArray();
+		if( s_Instance == null ) return null;
+        if( ! s_Instance.m_load ) return null;
+		return s_Instance.m_IconList.ToArray();
 	}
 
     /// <summary>
@@ -110,9 +110,9 @@ public class MelletiaIcon : MonoBehaviour
     /// <param name="a_id">アイコンのId</param>
 	public static void ClickIcon( int a_id )
 	{
-		if( s_inctance != null )
+		if( s_Instance != null )
 		{
-			s_inctance.clickIcon( a_id );
+			s_Instance.clickIcon( a_id );
 		}
 	}
 
@@ -158,8 +158,8 @@ public class MelletiaIcon : MonoBehaviour
 		string device_id = GetDeviceUniqueIdentifier();
 		string version = s_version_id;
 		string target = Target();
-		string aplliLang = Application.systemLanguage.ToString();
-		string text_url = GetMelletiaIconTopURL() + string.Format( "ad_icon.php?key={0}&version={1}&appliid={2}&target={3}&lange={4}", device_id, version, publisherId, target, aplliLang );
+		string appliLang = Application.systemLanguage.ToString();
+		string text_url = GetMelletiaIconTopURL() + string.Format( "ad_icon.php?key={0}&version={1}&appliid={2}&target={3}&lange={4}", device_id, version, publisherId, target, appliLang );
 
         // URLをリクエストする
         WWW www = new WWW( text_url );
@@ -264,7 +264,7 @@ public class MelletiaIcon : MonoBehaviour
     /// <returns></returns>
 	IEnumerator JumpStore( int	a_id )
 	{
-		int aplliId = m_melletia_appli_uid;
+		int appliId = m_melletia_appli_uid;
 		int click_id = a_id;
 		
 		string key = GetDeviceUniqueIdentifier();
@@ -275,10 +275,10 @@ public class MelletiaIcon : MonoBehaviour
 			displayname += ( m_IconListName[ ii ] + "," );
 		}
 		string clickfilename = m_IconListName[ click_id ];
-		string aplliLang = Application.systemLanguage.ToString();
+		string appliLang = Application.systemLanguage.ToString();
 		string target = Target();
 		
-		string url_param = GetMelletiaIconTopURL() + string.Format( "ad_icon_rediect.php?key={0}&version={1}&appliid={2}&displayname={3}&lange={4}&target={5}&clickname={6}", key, version, aplliId, displayname, aplliLang, target, clickfilename );
+		string url_param = GetMelletiaIconTopURL() + string.Format( "ad_icon_rediect.php?key={0}&version={1}&appliid={2}&displayname={3}&lange={4}&target={5}&clickname={6}", key, version, appliId, displayname, appliLang, target, clickfilename );
 		
         WWW www = new WWW( url_param );
         yield return www;
