@@ -302,26 +302,26 @@ public class MelletiaBannerView : MonoBehaviour
             break;
         }
 
-        int pospos = 0;
+        int banner_pos = 0;
         switch( m_PosType )
         {
         case ePosType.TopLeft:
-           pospos = AndroidAdMob.TOP| AndroidAdMob.LEFT;
+           banner_pos = AndroidAdMob.TOP| AndroidAdMob.LEFT;
            break;
         case ePosType.TopCenter:
-            pospos = AndroidAdMob.TOP | AndroidAdMob.CENTER;
+            banner_pos = AndroidAdMob.TOP | AndroidAdMob.CENTER;
             break;
         case ePosType.TopRight:
-            pospos = AndroidAdMob.TOP | AndroidAdMob.RIGHT;
+            banner_pos = AndroidAdMob.TOP | AndroidAdMob.RIGHT;
             break;
         case ePosType.BottomLeft:
-            pospos = AndroidAdMob.BOTTOM | AndroidAdMob.LEFT;
+            banner_pos = AndroidAdMob.BOTTOM | AndroidAdMob.LEFT;
             break;
         case ePosType.BottomCenter:
-            pospos = AndroidAdMob.BOTTOM | AndroidAdMob.CENTER;
+            banner_pos = AndroidAdMob.BOTTOM | AndroidAdMob.CENTER;
             break;
         case ePosType.BottomRight:
-            pospos = AndroidAdMob.BOTTOM | AndroidAdMob.RIGHT;
+            banner_pos = AndroidAdMob.BOTTOM | AndroidAdMob.RIGHT;
             break;
         }
 
@@ -331,7 +331,7 @@ public class MelletiaBannerView : MonoBehaviour
 			admob = gameObject.AddComponent< AndroidAdMob >();
 		}
 		
-		AndroidAdMob.Create( pospos, banner_size, this.m_AdMobPublisherID );
+		AndroidAdMob.Create( banner_pos, banner_size, this.m_AdMobPublisherID );
 		AndroidAdMob.Visible();
 		
 		this.m_admob_create = true;
