@@ -48,7 +48,7 @@ namespace Host
 			foreach (string name in Enum.GetNames(typeof(SoundManage.e3D))) Sound(name, 2f);
 			foreach (string name in new string[] { "SE_MenuBack", "SE_MenuCancel", "SE_MenuDecide", "SE_Shutter", "SE_Point" }) Sound(name, 0.5f);
 			for (int hour = 1; hour <= 12; hour++) Sound(string.Format("Dir_{0:00}", hour), 1.5f);
-			foreach (eWhaleType type in g_VoiceWhale) Sound("Voice_" + (SoundManage.eVoice)(int)type, 3f);
+			foreach (eWhaleType type in g_VoiceWhale) Sound("Voice_" + (SoundManage.eVoice)type, 3f);
 		}
 
 		//! @brief	A clip of a name and length under Sound/.
